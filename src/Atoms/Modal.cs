@@ -1,0 +1,224 @@
+namespace ALBELOR.NUI.Atoms;
+
+public class Modal : Atom<Modal>, IModal
+{
+    /// <summary>
+    /// Per-component state. The dialog is shown exactly while Content is non-null, and Close hides
+    /// it by clearing Content.
+    /// </summary>
+    private class State
+    {
+        public IModalContent? Content;
+
+        public void Close()
+        {
+            Content = null;
+        }
+    }
+
+    /// <summary>
+    /// This must be assigned before rendering. It receives a callback that opens the dialog with
+    /// the given content.
+    /// </summary>
+    public ModalOpeningNodeRenderer GetOpeningNode { get; set; } = null!;
+
+    /// <summary>
+    /// These static defaults apply to every Modal that leaves the matching property null, so
+    /// changing one affects all such instances.
+    /// </summary>
+    public static ModalSize DefaultSize { get; set; } = ModalSize.Large;
+    public ModalSize? Size { get; set; }
+
+    private ModalSize EffectiveSize => Size ?? DefaultSize;
+
+    public static ModalPlacement DefaultPlacement { get; set; } = ModalPlacement.Auto;
+    public ModalPlacement? Placement { get; set; }
+
+    private ModalPlacement EffectivePlacement => Placement ?? DefaultPlacement;
+
+    public static Intensity DefaultRadius { get; set; } = Intensity.Large;
+    public Intensity? Radius { get; set; }
+
+    private Intensity EffectiveRadius => Radius ?? DefaultRadius;
+    public static Backdrop DefaultBackdrop { get; set; } = Backdrop.Opaque;
+    public Backdrop? Backdrop { get; set; }
+
+    private Backdrop EffectiveBackdrop => Backdrop ?? DefaultBackdrop;
+
+    public static Intensity DefaultShadow { get; set; } = Intensity.Large;
+    public Intensity? Shadow { get; set; }
+
+    private Intensity EffectiveShadow => Shadow ?? DefaultShadow;
+
+    public ScrollBehavior ScrollBehavior { get; set; }
+
+    public bool IsDismissable { get; set; }
+
+    public bool HideCloseButton { get; set; }
+
+    public bool BlockScroll { get; set; }
+
+    public Styles? CustomStyles { get; set; }
+
+    private Styles GetStyles()
+    {
+        var s = new Styles
+        {
+            Wrapper = NUI.Styles.Flex & NUI.Styles.WScreen & NUI.Styles.HDvh & NUI.Styles.Fixed & NUI.Styles.Inset0 & NUI.Styles.Z50
+                      & NUI.Styles.OverflowXAuto
+                      & (EffectiveSize == ModalSize.Full ? null : NUI.Styles.PX6 & NUI.Styles.PY16),
+            Base = NUI.Styles.Flex & NUI.Styles.FlexCol & NUI.Styles.Relative & NUI.Styles.Z50 & NUI.Styles.WFull & NUI.Styles.BoxBorder
+                   & HeroStyles.BgContent1 & HeroStyles.ForegroundTextColor & NUI.Styles.MXAuto,
+            Backdrop = NUI.Styles.Z50 & NUI.Styles.WScreen & NUI.Styles.HScreen & NUI.Styles.Fixed & NUI.Styles.Inset0,
+            Header = NUI.Styles.PX6 & NUI.Styles.PY4,
+            Body = NUI.Styles.PX6 & NUI.Styles.PY2 & NUI.Styles.Flex & NUI.Styles.Flex1 & NUI.Styles.FlexCol & NUI.Styles.GapX3,
+            Footer = NUI.Styles.PX6 & NUI.Styles.PY4 & NUI.Styles.Flex & NUI.Styles.FlexRow & NUI.Styles.GapX2 & NUI.Styles.JustifyEnd,
+            CloseButton = NUI.Styles.Absolute & NUI.Styles.SelectNone & NUI.Styles.CursorPointer & NUI.Styles.Top1 & NUI.Styles.End1 &
+                          NUI.Styles.P2 & HeroStyles.ForegroundTextColor._500 & NUI.Styles.RoundedFull &
+                          HeroStyles.HoverBgColor.Default._100
+        };
+
+        s.Base &= EffectiveSize switch
+        {
+            ModalSize.ExtraSmall => NUI.Styles.MaxWXs,
+            ModalSize.Small => NUI.Styles.MaxWSm,
+            ModalSize.Medium => NUI.Styles.MaxWMd,
+            ModalSize.Large => NUI.Styles.MaxWLg,
+            ModalSize.ExtraLarge => NUI.Styles.MaxWXl,
+            ModalSize.ExtraLarge2 => NUI.Styles.MaxW2xl,
+            ModalSize.ExtraLarge3 => NUI.Styles.MaxW3xl,
+            ModalSize.ExtraLarge4 => NUI.Styles.MaxW4xl,
+            ModalSize.ExtraLarge5 => NUI.Styles.MaxW5xl,
+            ModalSize.Full => NUI.Styles.MinHFull,
+            var v => throw new SwitchExpressionException(v)
+        };
+
+        // A full-size dialog is never rounded, whatever Radius says.
+        s.Base &= EffectiveSize == ModalSize.Full
+            ? NUI.Styles.RoundedNone
+            : EffectiveRadius switch
+            {
+                Intensity.None => NUI.Styles.RoundedNone,
+                Intensity.Small => HeroStyles.Rounded.Small,
+                Intensity.Medium => HeroStyles.Rounded.Medium,
+                Intensity.Large => HeroStyles.Rounded.Large,
+                var v => throw new SwitchExpressionException(v)
+            };
+
+        // Top and Bottom push the dialog to one edge using a single auto margin. Every other
+        // placement centres it vertically.
+        s.Base &= EffectivePlacement switch
+        {
+            ModalPlacement.Auto => NUI.Styles.MYAuto,
+            ModalPlacement.Center => NUI.Styles.MYAuto,
+            ModalPlacement.Top => NUI.Styles.MBAuto,
+            ModalPlacement.TopCenter => NUI.Styles.MYAuto,
+            ModalPlacement.Bottom => NUI.Styles.MTAuto,
+            ModalPlacement.BottomCenter => NUI.Styles.MYAuto,
+            var v => throw new SwitchExpressionException(v)
+        };
+
+        s.Base &= HeroUtils.Shadow(EffectiveShadow);
+
+        s.Backdrop &= HeroUtils.Backdrop(EffectiveBackdrop);
+
+        // With Inside, the body scrolls and the dialog is capped at full height. With Outside, the
+        // whole wrapper scrolls. Any other value adds no overflow rule.
+        if (ScrollBehavior == ScrollBehavior.None)
+            s.Base &= NUI.Styles.OverflowYHidden;
+        else if (ScrollBehavior == ScrollBehavior.Inside)
+        {
+            s.Body &= NUI.Styles.OverflowYAuto;
+            s.Base &= NUI.Styles.MaxHFull;
+        }
+        else if (ScrollBehavior == ScrollBehavior.Outside)
+            s.Wrapper &= NUI.Styles.OverflowYAuto;
+
+        if (BlockScroll)
+            s.Wrapper &= NUI.Styles.OverscrollContain;
+
+        return s;
+    }
+
+    protected override VNode GetNode()
+    {
+        // Both the opening node and the dialog render from the same state, so the opening callback
+        // and Close both act on this instance.
+        return new ComponentNode<State>(
+            state => DOM.Fragment(
+                GetOpeningNode(content => state.Content = content),
+                RenderModal(state)
+            )
+        );
+    }
+
+    private VNode? RenderModal(State state)
+    {
+        // Nothing is rendered until content has been supplied.
+        if (state.Content is not { } content) return null;
+
+        var s = GetStyles() & CustomStyles;
+
+        // The close button appears only for a dismissable dialog whose close button is not hidden.
+        var closeButton = HideCloseButton || !IsDismissable
+            ? null
+            : DIV(s.CloseButton, () =>
+            {
+                if (IsDismissable)
+                    state.Close();
+            }, DOM.Icon(Icons.Remove));
+
+        var modal = DIV(s.Base, () => { }, closeButton,
+                        DIV(s.Header, content.GetHeaderChildren()),
+                        DIV(s.Body, content.GetBodyChildren()),
+                        DIV(s.Footer, content.GetFooterChildren(state.Close)))
+           .WithAtomRole("base");
+
+        // A click on the wrapper area around the dialog closes it only when IsDismissable is true.
+        var wrapper = DIV(s.Wrapper, () =>
+        {
+            if (IsDismissable)
+                state.Close();
+        }, modal)
+           .WithCustomStyle($"transform: translateY(0px) scale(100%);")
+           .WithAtomRole("wrapper");
+
+        // The backdrop and wrapper are emitted under the popper DOM parent key rather than inline
+        // at the modal's position.
+        return DIV(
+            DIV(s.Backdrop)
+               .WithAtomRole("backdrop"),
+            wrapper
+        ).WithDOMParentKey(PopperComponent.DomParentKey);
+    }
+
+    [AutoAmpersandOperator]
+    public class Styles
+    {
+        public Style? Wrapper { get; set; }
+        public Style? Base { get; set; }
+        public Style? Backdrop { get; set; }
+        public Style? Header { get; set; }
+        public Style? Body { get; set; }
+        public Style? Footer { get; set; }
+        public Style? CloseButton { get; set; }
+
+        [return: NotNullIfNotNull(nameof(left)), NotNullIfNotNull(nameof(right))]
+        public static Styles? operator &(Styles? left, Styles? right)
+        {
+            if (left == null) return right;
+            if (right == null) return left;
+
+            return new Styles
+            {
+                Wrapper = left.Wrapper & right.Wrapper,
+                Base = left.Base & right.Base,
+                Backdrop = left.Backdrop & right.Backdrop,
+                Header = left.Header & right.Header,
+                Body = left.Body & right.Body,
+                Footer = left.Footer & right.Footer,
+                CloseButton = left.CloseButton & right.CloseButton
+            };
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace ALBELOR.NUI.Form;
+
+public delegate void ItemAddedEventHandler<T>(FormItemList<T> sender, ItemAddedEventArgs<T> e);

@@ -1,0 +1,3 @@
+namespace ALBELOR.NUI.Form;
+
+public delegate void ItemRemovedEventHandler<T>(FormItemList<T> sender, ItemRemovedEventArgs<T> e);
