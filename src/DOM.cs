@@ -13,6 +13,30 @@ namespace ALBELOR.NUI;
 using ALBELOR.UI.Utils;
 
 public static class DOM {
+    // Forwards to the node factories and rule builders, for code inside ALBELOR.NUI where DOM names this class.
+    public static VNode Div(params VNode?[] children) => ALBELOR.UI.React.DOM.Div(children);
+    public static VNode Div(Style? style, params VNode?[] children) => ALBELOR.UI.React.DOM.Div(style, children);
+    public static VNode Div(Style? style, IEnumerable<VNode?>? children) => ALBELOR.UI.React.DOM.Div(style, children);
+    public static VNode Div(Style? style, Action? onClick, params VNode?[] children) => ALBELOR.UI.React.DOM.Div(style, onClick, children);
+    public static VNode Div(Style? style, string? text) => ALBELOR.UI.React.DOM.Div(style, text);
+    public static VNode Row(Style? style, params VNode?[] children) => ALBELOR.UI.React.DOM.Row(style, children);
+    public static VNode Col(Style? style, params VNode?[] children) => ALBELOR.UI.React.DOM.Col(style, children);
+    public static VNode Text(string? text, Style? style = null) => ALBELOR.UI.React.DOM.Text(text, style);
+    public static VNode Text(string? text, Style? style, Action? onClick) => ALBELOR.UI.React.DOM.Text(text, style, onClick);
+    public static VNode Input(string? value, Action<string>? onChange, Style? style) => ALBELOR.UI.React.DOM.Input(value, onChange, style);
+    public static VNode Fragment(params VNode?[] children) => ALBELOR.UI.React.DOM.Fragment(children);
+    public static VNode Fragment(IEnumerable<VNode?>? children) => ALBELOR.UI.React.DOM.Fragment(children);
+    public static void RegisterStyles<T>() => Styles.RegisterStyles<T>();
+    public static CSS.Rule[] RuleSet(params CSS.Rule?[] rules) => CSS.DOM.RuleSet(rules);
+    public static CSS.Rule Def(Style style, params CSS.IRulePart?[] parts) => CSS.DOM.Def(style, parts);
+    public static CSS.Rule Def(params CSS.IRulePart?[] parts) => CSS.DOM.Def(parts);
+    public static CSS.Rule ChildDef(Style style, params CSS.IRulePart?[] parts) => CSS.DOM.ChildDef(style, parts);
+    public static CSS.Rule AndDef(string selector, params CSS.IRulePart?[] parts) => CSS.DOM.AndDef(selector, parts);
+    public static CSS.Rule AndDef(string[] selectors, params CSS.IRulePart?[] parts) => CSS.DOM.AndDef(selectors, parts);
+    public static CSS.Rule AndDef(Style style, params CSS.IRulePart?[] parts) => CSS.DOM.AndDef(style, parts);
+    public static CSS.Declaration Content(string value) => CSS.DOM.Content(value);
+    public static CSS.Declaration MarginTop(string value) => CSS.DOM.MarginTop(value);
+
     private static VNode BaseInput(string label, VNode input, Style style, VNode icon, bool hasValueError)
         => ALBELOR.UI.React.DOM.Div(Styles.Relative & style & (icon!=null ? Styles.InputFieldWithIcon : null),
             icon, input.WithPlaceholder(" ").AndStyle(Styles.InputFieldText & (hasValueError ? Styles.InputErroneous : null)), label != null ? ALBELOR.UI.React.DOM.Label(label, Styles.InputFieldLabel) : null);

@@ -1,4 +1,5 @@
 using ALBELOR.CSS;
+using ALBELOR.Def.TW.Base;
 using ALBELOR.NUI.StyleWrappers;
 using ALBELOR.NUI.ThemeWrappers;
 using ALBELOR.UI.React;

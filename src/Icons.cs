@@ -11,6 +11,11 @@ namespace ALBELOR.NUI;
 public class Icons
 {
   /// <summary>
+  /// Styles names IconSize when it registers, so any use of an icon makes sure that has happened.
+  /// </summary>
+  static Icons() => Styles.Register();
+
+  /// <summary>
   /// Styled by DefineIcons to one em square and filled with currentColor, so an icon scales with
   /// the font size and takes the surrounding text colour.
   /// </summary>
@@ -20,7 +25,7 @@ public class Icons
   /// beside it.
   /// </summary>
   private Rule[] DefineIcons => RuleSet(
-      Def(IconSize, AlignSelf("center"), Display("inline-flex"),
+      CSS.DOM.Def(IconSize, AlignSelf("center"), Display("inline-flex"),
           Height("1em"), Width("1em"), Fill("currentColor")));
 
   /// <summary>

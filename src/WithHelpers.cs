@@ -1004,6 +1004,52 @@ public static class IHasModalPlacementExtensions {
     }
 }
 #endregion
+
+#region IAtom
+/// <summary>
+///     Extension methods for <see cref="IAtom"/> and <see cref="IHasCustomStyles{TStyles}"/>.
+/// </summary>
+public static class IAtomExtensions {
+    /// <summary>
+    ///     Adds a style to the <see cref="IAtom.WrapperStyle"/> property.
+    /// </summary>
+    /// <typeparam name="T">The type of the instance being updated.</typeparam>
+    /// <param name="atom">The instance being updated.</param>
+    /// <param name="style">The style to add.</param>
+    [PublicAPI, Pure][return: NotNullIfNotNull(nameof(atom))]
+    public static T AndWrapperStyle<T>(this T atom, UI.React.Style? style) where T : class, IAtom {
+        if (atom is not null) {
+            atom.WrapperStyle &= style;
+        }
+
+        return atom;
+    }
+
+    /// <summary>
+    ///     Updates the <see cref="IHasCustomStyles{TStyles}.CustomStyles"/> property.
+    /// </summary>
+    /// <typeparam name="T">The type of the instance being updated.</typeparam>
+    /// <typeparam name="TStyles">The type of the atom's style slots.</typeparam>
+    /// <param name="atom">The instance being updated.</param>
+    /// <param name="styles">The new value.</param>
+    [PublicAPI, Pure][return: NotNullIfNotNull(nameof(atom))]
+    public static T WithCustomStyles<T, TStyles>(this T atom, TStyles? styles) where T : class, IHasCustomStyles<TStyles> {
+        if (atom is not null) {
+            atom.CustomStyles = styles;
+        }
+
+        return atom;
+    }
+
+    /// <summary>
+    ///     Marks the node with the role it plays in its atom, as a data attribute.
+    /// </summary>
+    /// <param name="node">The node being marked.</param>
+    /// <param name="role">The role, for example "base".</param>
+    public static UI.React.VNode WithAtomRole(this UI.React.VNode node, string role)
+        => node.WithCustomAttributes($"data-role=\"{role}\"");
+}
+#endregion
 #endregion
 
 #region Source Generator Marker

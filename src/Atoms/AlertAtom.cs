@@ -1,6 +1,7 @@
 using ALBELOR.UI.React;
 using ALBELOR.NUI.Atoms;
 using static ALBELOR.NUI.Atoms.Color;
+using static ALBELOR.NUI.Styles;
 
 namespace ALBELOR.NUI.Atoms;
 
@@ -59,6 +60,26 @@ public partial class AlertAtom : Atom<AlertAtom>, IAlert
     public Style? TextStyle { get; set; }
     public Style? DescriptionTextStyle { get; set; }
     public Styles? CustomStyles { get; set; }
+
+    public AlertAtom(string? text, string? descriptionText, Color color, VNode? children, VNode? icon,
+        AlertVariant? variant, Radius? radius, VNode? startContent, VNode? endContent, bool isInvisible,
+        bool isDismissible, Action? onDismiss, bool? hideIcon, bool? hideIconWrapper)
+    {
+        Text = text;
+        DescriptionText = descriptionText;
+        Color = color;
+        Children = children;
+        Icon = icon;
+        Variant = variant;
+        Radius = radius;
+        StartContent = startContent;
+        EndContent = endContent;
+        IsInvisible = isInvisible;
+        IsDismissible = isDismissible;
+        OnDismiss = onDismiss;
+        HideIcon = hideIcon;
+        HideIconWrapper = hideIconWrapper;
+    }
 
     /// <summary>
     /// Builds the style set in layers: a fixed base first, then variant, radius, icon and colour
@@ -313,5 +334,27 @@ public partial class AlertAtom : Atom<AlertAtom>, IAlert
         public Style? CloseButton { get; set; }
         public Style? IconWrapper { get; set; }
         public Style? AlertIcon { get; set; }
+
+        [return: NotNullIfNotNull(nameof(left))]
+        [return: NotNullIfNotNull(nameof(right))]
+        public static Styles? operator &(Styles? left, Styles? right)
+        {
+            if (left == null)
+                return right;
+
+            if (right == null)
+                return left;
+
+            return new Styles
+            {
+                Base = left.Base & right.Base,
+                MainWrapper = left.MainWrapper & right.MainWrapper,
+                Title = left.Title & right.Title,
+                Description = left.Description & right.Description,
+                CloseButton = left.CloseButton & right.CloseButton,
+                IconWrapper = left.IconWrapper & right.IconWrapper,
+                AlertIcon = left.AlertIcon & right.AlertIcon,
+            };
+        }
     }
 }

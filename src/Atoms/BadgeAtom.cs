@@ -1,6 +1,7 @@
 using ALBELOR.UI.React;
 using ALBELOR.NUI.Atoms;
 using System.Runtime.CompilerServices;
+using static ALBELOR.NUI.Styles;
 
 namespace ALBELOR.NUI.Atoms;
 
@@ -28,6 +29,22 @@ public partial class BadgeAtom : Atom<BadgeAtom>, IBadge
     public bool IsInvisible { get; set; }
     public Style? TextStyle { get; set; }
     public Styles? CustomStyles { get; set; }
+
+    public BadgeAtom(VNode? children, string? text, Color color, Size3 size, BadgeVariant? variant,
+        BadgeChildShape childShape, CornerPlacement? placement, BadgeShape shape, bool showOutline,
+        bool isInvisible)
+    {
+        Children = children;
+        Text = text;
+        Color = color;
+        Size = size;
+        Variant = variant;
+        ChildShape = childShape;
+        Placement = placement;
+        Shape = shape;
+        ShowOutline = showOutline;
+        IsInvisible = isInvisible;
+    }
 
     private Styles GetStyles()
     {
@@ -149,5 +166,22 @@ public partial class BadgeAtom : Atom<BadgeAtom>, IBadge
     {
         public Style? Base { get; set; }
         public Style? Badge { get; set; }
+
+        [return: NotNullIfNotNull(nameof(left))]
+        [return: NotNullIfNotNull(nameof(right))]
+        public static Styles? operator &(Styles? left, Styles? right)
+        {
+            if (left == null)
+                return right;
+
+            if (right == null)
+                return left;
+
+            return new Styles
+            {
+                Base = left.Base & right.Base,
+                Badge = left.Badge & right.Badge,
+            };
+        }
     }
 }

@@ -103,6 +103,21 @@ namespace ALBELOR.NUI.Atoms
         public Style? DescriptionTextStyle { get; set; }
         public Styles? CustomStyles { get; set; }
 
+        protected BaseInputAtom(string? label, Color color, Size3 size, InputVariant? variant,
+            InputLabelPlacement? labelPlacement, bool isReadonly, bool isDisabled, bool isRequired,
+            bool hasError)
+        {
+            Label = label;
+            Color = color;
+            Size = size;
+            Variant = variant;
+            LabelPlacement = labelPlacement;
+            IsReadonly = isReadonly;
+            IsDisabled = isDisabled;
+            IsRequired = isRequired;
+            HasError = hasError;
+        }
+
         private bool IsFlat => EffectiveVariant == InputVariant.Flat;
         private bool IsBordered => EffectiveVariant == InputVariant.Bordered;
         private bool IsUnderlined => EffectiveVariant == InputVariant.Underlined;

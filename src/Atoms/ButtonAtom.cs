@@ -39,6 +39,18 @@ public partial class ButtonAtom : Atom<ButtonAtom>, IButton
 
 	private bool IsIconOnly;
 
+	public ButtonAtom(string? text, object? onClick, Color color, Size3 size, ButtonVariant? variant,
+		Radius? radius, bool isDisabled)
+	{
+		Text = text;
+		OnClick = onClick;
+		Color = color;
+		Size = size;
+		Variant = variant;
+		Radius = radius;
+		IsDisabled = isDisabled;
+	}
+
 	/// <summary>
 	/// A disabled button drops the hover effect and shows a not-allowed cursor. Otherwise the given
 	/// hover style, or the default opacity hover, is combined with a pointer cursor.

@@ -20,6 +20,17 @@ public partial class ButtonGroupAtom : Atom<ButtonGroupAtom>, IButtonGroup
 	public Radius? Radius { get; set; }
 	public bool IsDisabled { get; set; }
 
+	public ButtonGroupAtom(IEnumerable<TemplatedButtonRenderer?>? children, Color color, Size3 size,
+		ButtonVariant? variant, Radius? radius, bool isDisabled)
+	{
+		Children = children;
+		Color = color;
+		Size = size;
+		Variant = variant;
+		Radius = radius;
+		IsDisabled = isDisabled;
+	}
+
 	protected override VNode GetNode()
 	{
 		// OverflowClip together with the group radius trims the outer corners of the edge buttons,

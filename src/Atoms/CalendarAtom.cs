@@ -36,6 +36,15 @@ public partial class CalendarAtom : Atom<CalendarAtom>, ICalendar
 	public VNode? TopContent { get; set; }
 	public VNode? BottomContent { get; set; }
 
+	public CalendarAtom(DateOnly selectedDate, Action<DateOnly>? onDateSelection,
+		Func<DateOnly, CellProperties?>? getCellProperties = null, Color color = Color.Default)
+	{
+		SelectedDate = selectedDate;
+		OnDateSelection = onDateSelection;
+		GetCellProperties = getCellProperties;
+		Color = color;
+	}
+
 	class State
 	{
 		/// <summary>
@@ -85,6 +94,44 @@ public partial class CalendarAtom : Atom<CalendarAtom>, ICalendar
 
 		public Style? HelperWrapper { get; set; }
 		public Style? ErrorMessage { get; set; }
+
+		[return: NotNullIfNotNull(nameof(left))]
+		[return: NotNullIfNotNull(nameof(right))]
+		public static Styles? operator &(Styles? left, Styles? right)
+		{
+			if (left == null)
+				return right;
+
+			if (right == null)
+				return left;
+
+			return new Styles
+			{
+				Base = left.Base & right.Base,
+				PrevButton = left.PrevButton & right.PrevButton,
+				NextButton = left.NextButton & right.NextButton,
+				HeaderWrapper = left.HeaderWrapper & right.HeaderWrapper,
+				Header = left.Header & right.Header,
+				Title = left.Title & right.Title,
+				Content = left.Content & right.Content,
+				GridWrapper = left.GridWrapper & right.GridWrapper,
+				Grid = left.Grid & right.Grid,
+				GridHeader = left.GridHeader & right.GridHeader,
+				GridHeaderRow = left.GridHeaderRow & right.GridHeaderRow,
+				GridHeaderCell = left.GridHeaderCell & right.GridHeaderCell,
+				GridBody = left.GridBody & right.GridBody,
+				GridBodyRow = left.GridBodyRow & right.GridBodyRow,
+				Cell = left.Cell & right.Cell,
+				CellButton = left.CellButton & right.CellButton,
+				PickerWrapper = left.PickerWrapper & right.PickerWrapper,
+				PickerMonthList = left.PickerMonthList & right.PickerMonthList,
+				PickerYearList = left.PickerYearList & right.PickerYearList,
+				PickerHighlight = left.PickerHighlight & right.PickerHighlight,
+				PickerItem = left.PickerItem & right.PickerItem,
+				HelperWrapper = left.HelperWrapper & right.HelperWrapper,
+				ErrorMessage = left.ErrorMessage & right.ErrorMessage,
+			};
+		}
 	}
 
 	// for styles
@@ -168,7 +215,7 @@ public partial class CalendarAtom : Atom<CalendarAtom>, ICalendar
 			ret = Color switch
 			{
 				Color.Primary or Color.Danger => HeroStyles.HoverBgColor[Color]._50 & HeroStyles.HoverTextColor[Color]._400,
-				Color.Secondary or Color.Success or Color.Warning => HeroStyles.HoverBgColor[Color]._100 & HeroStyles.HoverTextColor[Color]._600,
+				Color.Secondary or Color.Success or Color.Attention => HeroStyles.HoverBgColor[Color]._100 & HeroStyles.HoverTextColor[Color]._600,
 				_ => throw new System.Runtime.CompilerServices.SwitchExpressionException(Color),
 			};
 			return ret;

@@ -23,6 +23,19 @@ public class CheckboxAtom : Atom<CheckboxAtom>, ICheckbox, IHasCustomStyles<Chec
     public Style LabelStyle { get; set; }
     public Styles CustomStyles { get; set; }
 
+    public CheckboxAtom(string label, bool isChecked, Action<bool> setState, Color color, Size3 size,
+        bool isDisabled, bool hasError, bool isIndeterminate)
+    {
+        Label = label;
+        IsChecked = isChecked;
+        SetState = setState;
+        Color = color;
+        Size = size;
+        IsDisabled = isDisabled;
+        HasError = hasError;
+        IsIndeterminate = isIndeterminate;
+    }
+
     private CheckboxAtom.Styles GetStyles() => new CheckboxAtom.Styles
     {
         Base = NUI.Styles.Flex & NUI.Styles.ItemsCenter & WrapperStyle & (IsDisabled ? HeroStyles.OpacityDisabled & NUI.Styles.CursorNotAllowed : NUI.Styles.CursorPointer),

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using ALBELOR.NUI.ThemeWrappers;
-using ALBELOR.NUI.UnitWrappers;
 using ALBELOR.UI.React;
 
 namespace ALBELOR.NUI.Atoms;
@@ -36,6 +35,18 @@ public class ChipAtom : Atom<ChipAtom>, IChip, IHasCustomStyles<ChipAtom.Styles>
     public VNode StartContent { get; set; }
     public VNode EndContent { get; set; }
     public Styles CustomStyles { get; set; }
+
+    public ChipAtom(string text, Color color, Size3 size, ChipVariant? variant, Radius? radius,
+        bool isDisabled, Action close)
+    {
+        Text = text;
+        Color = color;
+        Size = size;
+        Variant = variant;
+        Radius = radius;
+        IsDisabled = isDisabled;
+        Close = close;
+    }
 
     private Styles GetStyles()
     {

@@ -4,7 +4,6 @@ using static ALBELOR.NUI.Styles;
 using System.Diagnostics;
 using System.Windows.Forms;
 using ALBELOR.NUI.Components;
-using ALBELOR.NUI.Localization;
 using ALBELOR.Sys;
 using System.Globalization;
 using ALBELOR.UI.React;
@@ -37,6 +36,14 @@ public class DateInputAtom : BaseInputAtom
     public bool ShowCalendarWeek { get; set; }
 
     public bool ShowSeconds { get; set; }
+
+    public DateInputAtom(string label, LocalDateTime date, Action<LocalDateTime> setDate, DateMode mode)
+        : base(label, Color.Default, Size3.Medium, null, null, false, false, false, false)
+    {
+        Date = date;
+        SetDate = setDate;
+        Mode = mode;
+    }
 
     private bool HidePart(InputPart partType)
     {

@@ -1,5 +1,5 @@
 using ALBELOR.UI.React;
-using static ALBELOR.NUI.Atoms.HeroStyles;
+using static ALBELOR.NUI.HeroStyles;
 using static ALBELOR.NUI.Styles;
 
 namespace ALBELOR.NUI.Atoms

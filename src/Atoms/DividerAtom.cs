@@ -7,6 +7,11 @@ public class DividerAtom : Atom<DividerAtom>, IDivider
 {
     public Orientation Orientation { get; set; }
 
+    public DividerAtom(Orientation orientation)
+    {
+        Orientation = orientation;
+    }
+
     protected override VNode GetNode()
     {
         var styles = Styles.Shrink0 & HeroStyles.BgDivider;

@@ -1,4 +1,3 @@
-using ALBELOR.NUI.Atoms.Hero;
 using ALBELOR.UI.React;
 
 namespace ALBELOR.NUI.Atoms;

@@ -32,6 +32,13 @@ public class MenuAtom : Atom<MenuAtom>, IMenu, IAtom, IMenuParent, IHasColor, IH
     public Style? EffectiveDescriptionTextStyle => DescriptionTextStyle;
     public Styles? CustomStyles { get; set; }
 
+    public MenuAtom(IEnumerable<IMenuChild>? children, Color color, MenuVariant? variant)
+    {
+        Children = children;
+        Color = color;
+        Variant = variant;
+    }
+
     private Styles GetStyles() => new Styles
     {
         Base = ALBELOR.NUI.Styles.WFull & ALBELOR.NUI.Styles.Relative & ALBELOR.NUI.Styles.Flex & ALBELOR.NUI.Styles.FlexCol & ALBELOR.NUI.Styles.GapX1 & ALBELOR.NUI.Styles.GapY1 & ALBELOR.NUI.Styles.P1 & ALBELOR.NUI.Styles.OverflowClip,

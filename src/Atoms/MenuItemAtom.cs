@@ -37,6 +37,22 @@ public class MenuItemAtom : Atom<MenuItemAtom>, IMenuItem, IAtom, IMenuChild, IH
 
     public IMenuParent? Parent { get; set; }
 
+    public MenuItemAtom(string? text, object? onClick, string? descriptionText, bool isSelectable,
+        bool isSelected, Color? color, bool isDisabled, CustomSelectedIconRenderer? selectedIcon,
+        bool hideSelectedIcon, bool showDivider)
+    {
+        Text = text;
+        OnClick = onClick;
+        DescriptionText = descriptionText;
+        IsSelectable = isSelectable;
+        IsSelected = isSelected;
+        Color = color;
+        IsDisabled = isDisabled;
+        SelectedIcon = selectedIcon;
+        HideSelectedIcon = hideSelectedIcon;
+        ShowDivider = showDivider;
+    }
+
     [MemberNotNullWhen(true, nameof(Text))]
     private bool HasTitleTextChild => Text is not null;
     

@@ -31,6 +31,14 @@ public class MenuSectionAtom : Atom<MenuSectionAtom>, IMenuSection, IAtom, IMenu
     public Styles? CustomStyles { get; set; }
     public IMenuParent? Parent { get; set; }
 
+    public MenuSectionAtom(string? label, IEnumerable<IMenuChild>? children, Color? color, bool showDivider)
+    {
+        Label = label;
+        Children = children;
+        Color = color;
+        ShowDivider = showDivider;
+    }
+
     private Styles GetStyles() => new Styles
     {
         Base = ALBELOR.NUI.Styles.Relative & ALBELOR.NUI.Styles.MB2,

@@ -10,7 +10,7 @@ public class ColorEditField : BaseEditField<string>
     { }
 
     /// <summary>
-    /// Returns null rather than a node, so callers must not render its result.
+    /// The input writes the typed text straight to Value, as there is no parser.
     /// </summary>
-    public VNode Render(String label, Style? style = null) => null!;
+    public VNode Render(String label, Style? style = null) => InputField(label, Value, v => Value = v, style, null, IsErroneous);
 }

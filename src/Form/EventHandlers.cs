@@ -2,7 +2,6 @@ using System;
 
 namespace ALBELOR.NUI.Form;
 
-public delegate void ValueChangedEventHandler<T>(object sender, ValueChangedEventArgs<T> e);
 /// <summary>
 /// OldValue and NewValue may be equal, because the setter raises the event on every assignment.
 /// </summary>
@@ -19,10 +18,8 @@ public class ValueChangedEventArgs<T> : EventArgs
     }
 }
 
-public delegate void ValueResetEventHandler<T>(object sender, EventArgs e);
 
 
-public delegate void ItemAddedEventHandler<T>(object sender, ItemAddedEventArgs<T> e);
 public class ItemAddedEventArgs<T> : EventArgs
 {
     public T AddedItem { get; set; }
@@ -33,7 +30,6 @@ public class ItemAddedEventArgs<T> : EventArgs
     }
 }
 
-public delegate void ItemRemovedEventHandler<T>(object sender, ItemRemovedEventArgs<T> e);
 public class ItemRemovedEventArgs<T> : EventArgs
 {
     public T RemovedItem { get; set; }

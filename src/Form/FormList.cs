@@ -5,8 +5,6 @@ using static ALBELOR.UI.React.DOM;
 using static ALBELOR.CSS.DOM;
 using ALBELOR.NUI.StyleWrappers;
 using A = ALBELOR.NUI.Atoms;
-using U = ALBELOR.NUI.UI;
-using ALBELOR.NUI.Data;
 
 using Inflection = ALBELOR.Sys.Inflection;
 using T = ALBELOR.Sys.Translations.NUI;

@@ -18,4 +18,9 @@ public abstract partial class Form<T> : Form
             ChangesCountStrategy = new SerializedChangesCountStrategy<T>(() => Entry, GetCurrentEntry);
         }
     }
+
+    /// <summary>
+    /// The entry as the form's fields describe it now.
+    /// </summary>
+    protected abstract T GetCurrentEntry();
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using ALBELOR.UI.Common;
 using ALBELOR.UI.React;
 
@@ -5,6 +6,12 @@ namespace ALBELOR.NUI.Form;
 
 public class PriceEditField : BaseEditField<decimal>
 {
+    /// <summary>
+    /// Input is read in the current culture, the way Render writes the value.
+    /// </summary>
+    public PriceEditField(Func<decimal> getOriginal, Func<decimal, ErroneousState>? getErroneousState = null)
+        : base(getOriginal, s => decimal.Parse(s, NumberStyles.Number, CultureInfo.CurrentCulture), getErroneousState) { }
+
     /// <summary>
     /// Shows the value with two decimals by default, for example 3.5 becomes "3.50" under N2.
     /// </summary>

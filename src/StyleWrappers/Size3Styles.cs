@@ -51,8 +51,8 @@ public class Size3Styles
     /// </summary>
     public Rule[] GetRules(Func<Style, IRulePart[], Rule> customDef, params (Size3Values values, Func<string, IRulePart> getDeclaration)[] declarations) =>
     [
-        (customDef ?? DOM.Def)(Small, [.. declarations.Select(d => d.getDeclaration(d.values.Small))]),
-        (customDef ?? DOM.Def)(Medium, [.. declarations.Select(d => d.getDeclaration(d.values.Medium))]),
-        (customDef ?? DOM.Def)(Large, [.. declarations.Select(d => d.getDeclaration(d.values.Large))]),
+        (customDef ?? CSS.DOM.Def)(Small, [.. declarations.Select(d => d.getDeclaration(d.values.Small))]),
+        (customDef ?? CSS.DOM.Def)(Medium, [.. declarations.Select(d => d.getDeclaration(d.values.Medium))]),
+        (customDef ?? CSS.DOM.Def)(Large, [.. declarations.Select(d => d.getDeclaration(d.values.Large))]),
     ];
 }

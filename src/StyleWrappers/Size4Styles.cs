@@ -72,13 +72,13 @@ public class Size4Styles
     public CSS.Rule[] GetRules(params (Size4Values values, System.Func<string, CSS.Declaration> getDeclaration)[] declarations) =>
     [
         // Tiny
-        Def(Tiny, [.. declarations.Select(d => d.getDeclaration(d.values.Tiny))]),
+        CSS.DOM.Def(Tiny, [.. declarations.Select(d => d.getDeclaration(d.values.Tiny))]),
         // small
-        Def(Small, [.. declarations.Select(d => d.getDeclaration(d.values.Small))]),
+        CSS.DOM.Def(Small, [.. declarations.Select(d => d.getDeclaration(d.values.Small))]),
         // medium
-        Def(Medium, [.. declarations.Select(d => d.getDeclaration(d.values.Medium))]),
+        CSS.DOM.Def(Medium, [.. declarations.Select(d => d.getDeclaration(d.values.Medium))]),
         // large
-        Def(Large, [.. declarations.Select(d => d.getDeclaration(d.values.Large))]),
+        CSS.DOM.Def(Large, [.. declarations.Select(d => d.getDeclaration(d.values.Large))]),
     ];
 
 }

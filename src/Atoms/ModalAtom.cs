@@ -1,6 +1,8 @@
+using ALBELOR.NUI.Components;
+
 namespace ALBELOR.NUI.Atoms;
 
-public class Modal : Atom<Modal>, IModal
+public class ModalAtom : Atom<ModalAtom>, IModal
 {
     /// <summary>
     /// Per-component state. The dialog is shown exactly while Content is non-null, and Close hides
@@ -8,7 +10,7 @@ public class Modal : Atom<Modal>, IModal
     /// </summary>
     private class State
     {
-        public IModalContent? Content;
+        public IModalContentProvider? Content;
 
         public void Close()
         {
@@ -40,7 +42,7 @@ public class Modal : Atom<Modal>, IModal
     public Intensity? Radius { get; set; }
 
     private Intensity EffectiveRadius => Radius ?? DefaultRadius;
-    public static Backdrop DefaultBackdrop { get; set; } = Backdrop.Opaque;
+    public static Backdrop DefaultBackdrop { get; set; } = Atoms.Backdrop.Opaque;
     public Backdrop? Backdrop { get; set; }
 
     private Backdrop EffectiveBackdrop => Backdrop ?? DefaultBackdrop;
@@ -52,13 +54,29 @@ public class Modal : Atom<Modal>, IModal
 
     public ScrollBehavior ScrollBehavior { get; set; }
 
-    public bool IsDismissable { get; set; }
+    public bool IsDismissible { get; set; }
 
     public bool HideCloseButton { get; set; }
 
     public bool BlockScroll { get; set; }
 
     public Styles? CustomStyles { get; set; }
+
+    public ModalAtom(ModalOpeningNodeRenderer getOpeningNode, ModalSize? size, ModalPlacement? placement, Intensity? radius,
+        Backdrop? backdrop, Intensity? shadow, ScrollBehavior scrollBehavior, bool isDismissible, bool hideCloseButton,
+        bool blockScroll)
+    {
+        GetOpeningNode = getOpeningNode;
+        Size = size;
+        Placement = placement;
+        Radius = radius;
+        Backdrop = backdrop;
+        Shadow = shadow;
+        ScrollBehavior = scrollBehavior;
+        IsDismissible = isDismissible;
+        HideCloseButton = hideCloseButton;
+        BlockScroll = blockScroll;
+    }
 
     private Styles GetStyles()
     {
@@ -122,9 +140,9 @@ public class Modal : Atom<Modal>, IModal
 
         s.Backdrop &= HeroUtils.Backdrop(EffectiveBackdrop);
 
-        // With Inside, the body scrolls and the dialog is capped at full height. With Outside, the
-        // whole wrapper scrolls. Any other value adds no overflow rule.
-        if (ScrollBehavior == ScrollBehavior.None)
+        // With Normal, the dialog hides its overflow. With Inside, the body scrolls and the dialog is
+        // capped at full height. With Outside, the whole wrapper scrolls.
+        if (ScrollBehavior == ScrollBehavior.Normal)
             s.Base &= NUI.Styles.OverflowYHidden;
         else if (ScrollBehavior == ScrollBehavior.Inside)
         {
@@ -155,29 +173,30 @@ public class Modal : Atom<Modal>, IModal
     private VNode? RenderModal(State state)
     {
         // Nothing is rendered until content has been supplied.
-        if (state.Content is not { } content) return null;
+        if (state.Content is not { } provider) return null;
+        var content = provider.GetModalContent(state.Close);
 
         var s = GetStyles() & CustomStyles;
 
         // The close button appears only for a dismissable dialog whose close button is not hidden.
-        var closeButton = HideCloseButton || !IsDismissable
+        var closeButton = HideCloseButton || !IsDismissible
             ? null
-            : DIV(s.CloseButton, () =>
+            : DOM.Div(s.CloseButton, () =>
             {
-                if (IsDismissable)
+                if (IsDismissible)
                     state.Close();
             }, DOM.Icon(Icons.Remove));
 
-        var modal = DIV(s.Base, () => { }, closeButton,
-                        DIV(s.Header, content.GetHeaderChildren()),
-                        DIV(s.Body, content.GetBodyChildren()),
-                        DIV(s.Footer, content.GetFooterChildren(state.Close)))
+        var modal = DOM.Div(s.Base, () => { }, closeButton,
+                        DOM.Div(s.Header, content.HeaderChildren ?? []),
+                        DOM.Div(s.Body, content.BodyChildren),
+                        DOM.Div(s.Footer, content.FooterChildren ?? []))
            .WithAtomRole("base");
 
-        // A click on the wrapper area around the dialog closes it only when IsDismissable is true.
-        var wrapper = DIV(s.Wrapper, () =>
+        // A click on the wrapper area around the dialog closes it only when IsDismissible is true.
+        var wrapper = DOM.Div(s.Wrapper, () =>
         {
-            if (IsDismissable)
+            if (IsDismissible)
                 state.Close();
         }, modal)
            .WithCustomStyle($"transform: translateY(0px) scale(100%);")
@@ -185,8 +204,8 @@ public class Modal : Atom<Modal>, IModal
 
         // The backdrop and wrapper are emitted under the popper DOM parent key rather than inline
         // at the modal's position.
-        return DIV(
-            DIV(s.Backdrop)
+        return DOM.Div(
+            DOM.Div(s.Backdrop)
                .WithAtomRole("backdrop"),
             wrapper
         ).WithDOMParentKey(PopperComponent.DomParentKey);

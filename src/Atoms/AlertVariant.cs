@@ -1,0 +1,12 @@
+namespace ALBELOR.NUI.Atoms;
+
+public enum AlertVariant
+{
+    Solid,
+
+    Flat,
+
+    Bordered,
+
+    Faded
+}

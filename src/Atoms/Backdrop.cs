@@ -1,0 +1,10 @@
+namespace ALBELOR.NUI.Atoms;
+
+public enum Backdrop
+{
+    Transparent,
+
+    Opaque,
+
+    Blur
+}

@@ -1,0 +1,8 @@
+namespace ALBELOR.NUI.Atoms;
+
+public enum BadgeChildShape
+{
+    Rectangle,
+
+    Circle
+}

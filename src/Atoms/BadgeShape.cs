@@ -1,0 +1,10 @@
+namespace ALBELOR.NUI.Atoms;
+
+public enum BadgeShape
+{
+    Regular,
+
+    OneChar,
+
+    Dot
+}

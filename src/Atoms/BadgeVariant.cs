@@ -1,0 +1,10 @@
+namespace ALBELOR.NUI.Atoms;
+
+public enum BadgeVariant
+{
+    Solid,
+
+    Flat,
+
+    Faded
+}

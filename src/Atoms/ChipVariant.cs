@@ -1,0 +1,16 @@
+namespace ALBELOR.NUI.Atoms;
+
+public enum ChipVariant
+{
+    Solid,
+
+    Bordered,
+
+    Light,
+
+    Flat,
+
+    Faded,
+
+    Dot
+}

@@ -1,0 +1,16 @@
+namespace ALBELOR.NUI.Atoms;
+
+public enum Color
+{
+    Default,
+
+    Primary,
+
+    Secondary,
+
+    Success,
+
+    Attention,
+
+    Danger
+}

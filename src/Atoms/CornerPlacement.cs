@@ -1,0 +1,12 @@
+namespace ALBELOR.NUI.Atoms;
+
+public enum CornerPlacement
+{
+    TopRight,
+
+    BottomRight,
+
+    BottomLeft,
+
+    TopLeft
+}

@@ -1,0 +1,3 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IAlert : IAtom;

@@ -1,0 +1,9 @@
+using ALBELOR.UI.React;
+
+namespace ALBELOR.NUI.Atoms;
+
+public interface IAtom
+{
+    VNode Node { get; }
+    Style? WrapperStyle { get; set; }
+}

@@ -1,0 +1,3 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IButton : IAtom, IHasText, IHasSize3, IHasRadius, IHasStartContent, IHasEndContent;

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface ICanBeRequired
+{
+    bool IsRequired { get; set; }
+}

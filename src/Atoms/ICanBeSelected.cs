@@ -1,0 +1,7 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface ICanBeSelected
+{
+    bool IsSelectable { get; set; }
+    bool IsSelected { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface ICanBlockScroll
+{
+    bool BlockScroll { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface ICanShowOutline
+{
+    bool ShowOutline { get; set; }
+}

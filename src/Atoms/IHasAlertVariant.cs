@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasAlertVariant
+{
+    AlertVariant? Variant { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasArrow
+{
+    bool ShowArrow { get; set; }
+}

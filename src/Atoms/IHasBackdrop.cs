@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasBackdrop
+{
+    Backdrop? Backdrop { get; set; }
+}

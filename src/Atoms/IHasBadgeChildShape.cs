@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasBadgeChildShape
+{
+    BadgeChildShape ChildShape { get; set; }
+}

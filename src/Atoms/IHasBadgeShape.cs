@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasBadgeShape
+{
+    BadgeShape Shape { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasBadgeVariant
+{
+    BadgeVariant? Variant { get; set; }
+}

@@ -1,0 +1,8 @@
+using ALBELOR.UI.React;
+
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasBottomContent
+{
+    VNode? BottomContent { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasButtonVariant
+{
+    ButtonVariant? Variant { get; set; }
+}

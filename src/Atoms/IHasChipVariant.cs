@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasChipVariant
+{
+    ChipVariant? Variant { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasColor
+{
+    Color Color { get; set; }
+}

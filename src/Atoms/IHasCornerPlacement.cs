@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasCornerPlacement
+{
+    CornerPlacement? Placement { get; set; }
+}

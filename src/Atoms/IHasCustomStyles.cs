@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasCustomStyles<TStyles>
+{
+    TStyles? CustomStyles { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasDivider
+{
+    bool ShowDivider { get; set; }
+}

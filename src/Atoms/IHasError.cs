@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasError
+{
+    bool HasError { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasInputLabelPlacement
+{
+    InputLabelPlacement? LabelPlacement { get; set; }
+}

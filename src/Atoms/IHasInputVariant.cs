@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasInputVariant
+{
+    InputVariant? Variant { get; set; }
+}

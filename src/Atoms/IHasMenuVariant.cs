@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasMenuVariant
+{
+    MenuVariant? Variant { get; set; }
+}

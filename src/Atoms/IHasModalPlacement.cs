@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasModalPlacement
+{
+    ModalPlacement? Placement { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasModalSize
+{
+    ModalSize? Size { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasOrientation
+{
+    Orientation Orientation { get; set; }
+}

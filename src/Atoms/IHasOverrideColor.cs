@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasOverrideColor
+{
+    Color? Color { get; set; }
+}

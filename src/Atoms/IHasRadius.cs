@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasRadius
+{
+    Radius? Radius { get; set; }
+}

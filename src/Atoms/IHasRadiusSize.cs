@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasRadiusSize
+{
+    Intensity? Radius { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasScrollBehavior
+{
+    ScrollBehavior ScrollBehavior { get; set; }
+}

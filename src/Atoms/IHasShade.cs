@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasShade
+{
+    Shade Shade { get; set; }
+}

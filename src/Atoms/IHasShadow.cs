@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasShadow
+{
+    Intensity? Shadow { get; set; }
+}

@@ -1,0 +1,8 @@
+using ALBELOR.UI.React;
+
+namespace ALBELOR.NUI.Atoms;
+
+public interface IHasStartContent
+{
+    VNode? StartContent { get; set; }
+}

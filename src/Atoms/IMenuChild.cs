@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IMenuChild : IAtom
+{
+    IMenuParent? Parent { get; set; }
+}

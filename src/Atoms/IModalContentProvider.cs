@@ -1,0 +1,6 @@
+namespace ALBELOR.NUI.Atoms;
+
+public interface IModalContentProvider
+{
+    ModalContent GetModalContent(Action closeModal);
+}

@@ -1,0 +1,12 @@
+namespace ALBELOR.NUI.Atoms;
+
+public enum InputLabelPlacement
+{
+    Inside,
+
+    Outside,
+
+    OutsideLeft,
+
+    OutsideTop
+}

@@ -1,0 +1,8 @@
+namespace ALBELOR.NUI;
+
+public enum ColorScheme
+{
+    Light,
+
+    Dark
+}

@@ -1,0 +1,9 @@
+namespace ALBELOR.NUI;
+
+/// <summary>
+/// Named value sets for style permutations.
+/// </summary>
+public enum TailwindValues
+{
+    Colors
+}
