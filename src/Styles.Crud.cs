@@ -782,13 +782,13 @@ namespace ALBELOR.NUI
                     GridRowPrefix =>
                         "row",
                     GridColPrefix =>
-                        "col",
+                        "column",
                     "Dense" =>
                         "dense",
                     "RowDense" =>
                         "row dense",
                     "ColDense" =>
-                        "col dense"
+                        "column dense"
                 })
             );
         }
