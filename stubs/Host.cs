@@ -54,6 +54,9 @@ public static class Host
 
     public static VNode? Find(string text) => Nodes.FirstOrDefault(n => n.Text == text);
 
+    /// <summary>The rendered node that has the focus.</summary>
+    public static VNode? Focused => InOrder.FirstOrDefault(r => r.Path == focusedPath)?.Node;
+
     public static void Click(VNode node) => Dispatch(node, n => n.OnClick, handler =>
     {
         if (handler is Action action) action();

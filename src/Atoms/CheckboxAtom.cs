@@ -123,7 +123,7 @@ public class CheckboxAtom : Atom<CheckboxAtom>, ICheckbox, IHasCustomStyles<Chec
         {
             CustomTag = "svg",
             Style = style,
-            CustomAttributes = "stroke='currentColor' strokeWidth='3' viewBox='0 0 24 24'",
+            CustomAttributes = "stroke='currentColor' stroke-width='3' viewBox='0 0 24 24'",
             Children =
             [
                 new VNode(VNodeType.Custom)

@@ -64,11 +64,11 @@ public class DateInputAtom : BaseInputAtom
             // for comparison.
             key &= Keys.KeyCode;
 
-            if (key == Keys.Left || (ctrlHold && key == Keys.Tab))
+            if (key == Keys.Left || (shiftHold && key == Keys.Tab))
             {
                 state.FocusNextPart(part, -1);
             }
-            if (key == Keys.Right || (!ctrlHold && key == Keys.Tab) || key == Keys.Enter)
+            if (key == Keys.Right || (!shiftHold && key == Keys.Tab) || key == Keys.Enter)
             {
                 state.FocusNextPart(part, 1);
             }
@@ -303,7 +303,13 @@ public class DateInputAtom : BaseInputAtom
                     ShowCalendarWeek ? Text($"{CalendarWeek}{GetCalendarWeek()}") : null,
                     ShowDayOfWeek ? Text(tempDate.ToString("ddd")) : null)
                 : null,
-            Div(Flex & HMin, parts).WithOnFocusOut(() => state.DumpBuffer()));
+            Div(Flex & HMin, parts).WithOnFocusOut(() =>
+            {
+                // Leaving the parts commits the date they hold.
+                var result = state.DumpBuffer();
+                SetDate(state.AssembleDateFromParts());
+                return result;
+            }));
     }
 
     private static InternationalString CalendarWeek = "W".T("KW");
