@@ -28,7 +28,6 @@ public readonly struct Altitude : IMeasurement<Altitude, AltitudeUnit>
         return From(value, u);
     }
     public string ToString(AltitudeUnit unit) => UnitText.Format(In(unit), Symbol(unit));
-    public override string ToString() => ToString(AltitudeUnit.Meters);
 
     private static decimal Factor(AltitudeUnit unit) => unit switch
     {
@@ -59,7 +58,6 @@ public readonly struct Weight : IMeasurement<Weight, WeightUnit>
         return From(value, u);
     }
     public string ToString(WeightUnit unit) => UnitText.Format(In(unit), Symbol(unit));
-    public override string ToString() => ToString(WeightUnit.Kilograms);
 
     private static decimal Factor(WeightUnit unit) => unit switch
     {
@@ -92,7 +90,6 @@ public readonly struct Height : IMeasurement<Height, HeightUnit>
         return From(value, u);
     }
     public string ToString(HeightUnit unit) => UnitText.Format(In(unit), Symbol(unit));
-    public override string ToString() => ToString(HeightUnit.Meters);
 
     private static decimal Factor(HeightUnit unit) => unit switch
     {
