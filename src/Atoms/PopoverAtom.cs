@@ -64,7 +64,7 @@ public class PopoverAtom : Atom<PopoverAtom>, IAtom, IHasColor, IHasSize3, IHasP
     {
         return new ComponentNode<State>(state =>
         {
-            var trigger = GetOpeningNode(() => state.IsOpen = !IsDisabled);
+            var trigger = GetOpeningNode(() => state.IsOpen |= !IsDisabled);
             var placement = Placement ?? PopperComponent.Placement.Bottom;
             // The popper stays at the same position in both states, so it keeps its state and
             // runs its close script when the panel goes.
