@@ -108,8 +108,9 @@ public abstract class FormItemList<T> : Form, IFormItemList<T>
     public IEnumerator<T> GetEnumerator() => List.GetEnumerator();
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => List.GetEnumerator();
     /// <summary>
-    /// Each subscriber is registered on the list itself, remembered for items added later, and
-    /// attached to every current item, all under one lock.
+    /// Each subscriber is registered on the list itself, which also attaches it to every current
+    /// item (they count as its fields or sub-forms), and is remembered for items added later, all
+    /// under one lock.
     /// </summary>
     public override event EventHandler Changed
     {
@@ -119,8 +120,6 @@ public abstract class FormItemList<T> : Form, IFormItemList<T>
             {
                 base.Changed += value;
                 ChangedEventHandlers.Add(value);
-                foreach (var e in Items)
-                    AddChangedHandler(e, value);
             }
         }
         remove
@@ -129,8 +128,6 @@ public abstract class FormItemList<T> : Form, IFormItemList<T>
             {
                 base.Changed -= value;
                 ChangedEventHandlers.Remove(value);
-                foreach (var e in Items)
-                    RemoveChangedHandler(e, value);
             }
         }
     }
