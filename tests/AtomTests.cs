@@ -184,6 +184,10 @@ public class AtomTests
         Host.Click(ButtonWithIcon(Icons.RemoveCircle));
         Assert.Null(got);
 
+        Host.Render(DOM.Input("Name", "Ann", _ => { }).WithDescriptionText("Hint").WithLabelPlacement(InputLabelPlacement.OutsideLeft));
+        HasClasses(Node("Hint"), "text-foreground-400");
+        Assert.Contains(Node("Name"), WithRole("base").Children!);
+
         Host.Render(DOM.Input("Name", "Ann", v => got = v, isReadonly: true, isDisabled: true));
         field = Host.Nodes.Single(n => n.NodeType == VNodeType.Input);
         Assert.Null(field.Setter);
@@ -252,16 +256,19 @@ public class AtomTests
     public void MenuItemsTakeTheParentsLookAndRunTheirClick()
     {
         var opened = 0;
-        Host.Render(DOM.Menu([DOM.MenuItem("Open", () => opened++),
-            DOM.MenuSection("More", [DOM.MenuItem("Delete", () => { }, color: Color.Danger, isSelectable: true, isSelected: true)])]));
+        Host.Render(DOM.Menu([DOM.MenuItem("Open", () => opened++), DOM.MenuCustomItem(DOM.Text("Custom")),
+            DOM.MenuSection("More", [DOM.MenuItem("Delete", () => { }, color: Color.Danger, isSelectable: true, isSelected: true),
+                DOM.MenuItem("Run", () => { opened += 10; return new CommandAction(); })])]));
 
         Assert.Contains(WithRole("list"), WithRole("base").Children!);
         Assert.NotNull(Node("More"));
         var delete = Host.Nodes.First(n => n.Children?.Contains(Node("Delete")) == true);
         HasClasses(delete, "text-danger hover-bg-danger");
         Assert.DoesNotContain("invisible", Classes(delete.Children!.First(c => c?.CustomTag == "svg")));
+        HasClasses(Host.Nodes.First(n => n.Children?.Contains(Node("Custom")) == true), "px-2 py-1p5 w-full");
         Host.Click(Node("Open"));
-        Assert.Equal(1, opened);
+        Host.Click(Node("Run"));
+        Assert.Equal(11, opened);
 
         Host.Render(DOM.Menu([]));
         HasClasses(WithRole("list").Children!.Single(), "h-10 px-2 py-1p5 w-full text-foreground-400 text-start");
