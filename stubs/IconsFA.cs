@@ -10,10 +10,8 @@ public static class Res
         {
             var resource = $"icons.{set}.{name}.svg";
             var assembly = typeof(IconsFA).Assembly;
-            using var stream = assembly.GetManifestResourceStream(resource)
+            return ALBELOR.Sys.IO.GetResourceString(assembly, resource)
                 ?? throw new ArgumentException($"Icon '{name}' in set '{set}' not found: no embedded resource '{resource}' in {assembly.GetName().Name}.", nameof(name));
-            using var reader = new StreamReader(stream);
-            return reader.ReadToEnd();
         }
     }
 }

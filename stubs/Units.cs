@@ -110,32 +110,12 @@ public readonly struct Height : IMeasurement<Height, HeightUnit>
     };
 }
 
-/// <summary>English names of the units.</summary>
+/// <summary>English names of the units: the names of their members.</summary>
 public static class UnitTranslations
 {
-    public static string T(AltitudeUnit unit) => unit switch
-    {
-        AltitudeUnit.Meters => "Meters",
-        AltitudeUnit.Feet => "Feet",
-        _ => unit.ToString()
-    };
-
-    public static string T(WeightUnit unit) => unit switch
-    {
-        WeightUnit.Kilograms => "Kilograms",
-        WeightUnit.Pounds => "Pounds",
-        WeightUnit.Grams => "Grams",
-        _ => unit.ToString()
-    };
-
-    public static string T(HeightUnit unit) => unit switch
-    {
-        HeightUnit.Centimeters => "Centimeters",
-        HeightUnit.Meters => "Meters",
-        HeightUnit.Inches => "Inches",
-        HeightUnit.Feet => "Feet",
-        _ => unit.ToString()
-    };
+    public static string T(AltitudeUnit unit) => unit.ToString();
+    public static string T(WeightUnit unit) => unit.ToString();
+    public static string T(HeightUnit unit) => unit.ToString();
 }
 
 internal static class UnitText
