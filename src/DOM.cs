@@ -65,13 +65,13 @@ public static class DOM {
 
 
     public static VNode DateInput(string label, DateOnly val, Action<DateOnly> setter, Style style = null, bool hasValueError = false, DateOnly? min = null, DateOnly? max = null)
-        => GenericSpecializedInput(label, val, setter, s => DateOnly.Parse(s), "date", d=>d.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), style, hasValueError, min, max, node => { if (DateOnly.Parse(node.Text)==default) node.Text = null; });
+        => GenericSpecializedInput(label, val, setter, s => DateOnly.Parse(s, System.Globalization.CultureInfo.InvariantCulture), "date", d=>d.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture), style, hasValueError, min, max, node => { if (DateOnly.Parse(node.Text, System.Globalization.CultureInfo.InvariantCulture)==default) node.Text = null; });
             
     public static VNode TimeInput(string label, TimeOnly val, Action<TimeOnly> setter, Style style = null, bool hasValueError = false, TimeOnly? min = null, TimeOnly? max = null, bool showSeconds = false)
-        => GenericSpecializedInput(label, val, setter, s => TimeOnly.Parse(s), "time", _time => showSeconds ? _time.ToString("HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : _time.ToString("", System.Globalization.CultureInfo.InvariantCulture), style, hasValueError, min, max, showSeconds ? node => node.CustomAttributes += " step='1'" : null);
+        => GenericSpecializedInput(label, val, setter, s => TimeOnly.Parse(s, System.Globalization.CultureInfo.InvariantCulture), "time", _time => showSeconds ? _time.ToString("HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : _time.ToString("", System.Globalization.CultureInfo.InvariantCulture), style, hasValueError, min, max, showSeconds ? node => node.CustomAttributes += " step='1'" : null);
             
     public static VNode LocalDateTimeInput(string label, LocalDateTime val, Action<LocalDateTime> setter, Style style = null, bool hasValueError = false, LocalDateTime? min = null, LocalDateTime? max = null)
-        => GenericSpecializedInput(label, val, setter, s => LocalDateTime.FromDateTime(DateTime.Parse(s)), "datetime-local", d=>d.ToString(@"yyyy-MM-ddTHH\:mm"), style, hasValueError, min, max);
+        => GenericSpecializedInput(label, val, setter, s => LocalDateTime.FromDateTime(DateTime.Parse(s, System.Globalization.CultureInfo.InvariantCulture)), "datetime-local", d=>d.ToString(@"yyyy-MM-ddTHH\:mm", System.Globalization.CultureInfo.InvariantCulture), style, hasValueError, min, max);
             
             
     public static VNode Icon(SVGIcon icon, Style style = null)

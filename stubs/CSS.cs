@@ -25,17 +25,36 @@ public class Rule : IRulePart
     internal enum Kind { Plain, Style, And, Child, DirectChild }
 
     private static readonly Dictionary<string, Rule> StyleDefinitions = new();
+    private static readonly Dictionary<string, List<Rule>> PendingMixins = new();
 
     private readonly Kind kind;
     private readonly string? selector;
-    private readonly IRulePart?[] parts;
+    private IRulePart?[] parts;
 
     internal Rule(Kind kind, string? selector, IRulePart?[]? parts)
     {
         this.kind = kind;
         this.selector = selector;
-        this.parts = parts ?? [];
-        if (kind == Kind.Style && selector != null) StyleDefinitions[selector] = this;
+        this.parts = (parts ?? []).SelectMany(part => part is Style style ? style.ClassNames.Select(Mixin) : [part]).ToArray();
+        if (kind == Kind.Style && selector != null)
+        {
+            StyleDefinitions[selector] = this;
+            if (PendingMixins.Remove(selector, out var waiting))
+                foreach (var mixin in waiting) mixin.parts = this.parts;
+        }
+    }
+
+    /// <summary>
+    /// A mixed-in style takes its definition when the rule is built, or the next one made if it has
+    /// none yet, so a sheet keeps its own theme's values whatever is built after it.
+    /// </summary>
+    private static IRulePart? Mixin(string name)
+    {
+        if (StyleDefinitions.TryGetValue("." + name, out var definition)) return new Rule(Kind.Plain, null, definition.parts);
+        var mixin = new Rule(Kind.Plain, null, []);
+        if (!PendingMixins.TryGetValue("." + name, out var waiting)) PendingMixins["." + name] = waiting = new();
+        waiting.Add(mixin);
+        return mixin;
     }
 
     public override string ToString()
@@ -57,7 +76,7 @@ public class Rule : IRulePart
         foreach (var rule in nested) rule.Write(css, selectors);
     }
 
-    /// <summary>Declarations and nested rules of the parts, with styles and selector-less rules mixed in.</summary>
+    /// <summary>Declarations and nested rules of the parts, with selector-less rules (and so styles) mixed in.</summary>
     private static void Collect(IEnumerable<IRulePart?> parts, List<Declaration> declarations, List<Rule> nested)
     {
         foreach (var part in parts)
@@ -67,11 +86,6 @@ public class Rule : IRulePart
                 case Declaration d: declarations.Add(d); break;
                 case Rule { selector: null } r: Collect(r.parts, declarations, nested); break;
                 case Rule r: nested.Add(r); break;
-                case Style s:
-                    foreach (var name in s.ClassNames)
-                        if (StyleDefinitions.TryGetValue("." + name, out var definition))
-                            Collect(definition.parts, declarations, nested);
-                    break;
             }
         }
     }

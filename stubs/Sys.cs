@@ -40,6 +40,7 @@ namespace ALBELOR.Sys
 
         /// <summary>Formats like <see cref="DateTime.ToString(string)"/> in the current culture.</summary>
         public string ToString(string format) => Date.ToDateTime(Time).ToString(format);
+        public string ToString(string format, IFormatProvider provider) => Date.ToDateTime(Time).ToString(format, provider);
         public override string ToString() => Date.ToDateTime(Time).ToString();
     }
 

@@ -224,7 +224,7 @@ public class AtomTests
     });
 
     [Fact]
-    public void NativeInputsClampWhatIsTyped() => InCulture("en-US", () =>
+    public void NativeInputsTakeISOTextInAnyCalendarAndClampWhatIsTyped() => InCulture("th-TH", () =>
     {
         DateOnly date = default;
         Host.Render(DOM.DateInput("From", new DateOnly(2024, 5, 1), d => date = d, min: new(2024, 1, 1), max: new(2024, 12, 31)));
@@ -242,6 +242,8 @@ public class AtomTests
         Assert.Equal(("09:05:07", "type=\"time\" step='1'"), (input.Text, input.CustomAttributes));
         Host.Render(DOM.TimeInput("At", new TimeOnly(9, 5, 7), _ => { }));
         Assert.Equal("09:05", Host.Nodes.Single(n => n.NodeType == VNodeType.Input).Text);
+        Host.Render(DOM.LocalDateTimeInput("At", new LocalDateTime(new DateOnly(2024, 5, 1), new TimeOnly(10, 30)), _ => { }));
+        Assert.Equal("2024-05-01T10:30", Host.Nodes.Single(n => n.NodeType == VNodeType.Input).Text);
 
         string? text = null;
         Host.Render(DOM.InputField("Name", "Ann", t => text = t, hasValueError: true));

@@ -197,6 +197,12 @@ public class FormTests
         list.Clear();
         Assert.Equal(["1>2", "+4", "-1", "-2", "-3", "-6"], log);
         Assert.Equal((0, 6), (list.Count, changed));
+        list.Reset();
+        Assert.Equal([A, B, C], list.Items);
+        Assert.Equal((1, false), (A.Value, list.HasChanged));
+        B.Value = 8;
+        D.Value = 9;
+        Assert.Equal(7, changed);
 
         Sub s1 = new(), s2 = new();
         var forms = new FormList<Sub>(() => [s1]);
@@ -206,6 +212,10 @@ public class FormTests
         forms.Add(s2);
         s2.Qty.Value = 3;
         Assert.Equal((3, 3), (changed, forms.NumberOfChanges));
+        forms.Remove(s1);
+        forms.Reset();
+        s1.Qty.Value = 4;
+        Assert.Equal(5, changed);
     }
 
     [Fact]

@@ -73,7 +73,7 @@ public class OverlayTests
     }
 
     [Fact]
-    public void DropdownShowsTheMenuAndAnItemThatCallsCloseClosesIt()
+    public void DropdownShowsTheMenuAndAnItemThatCallsCloseOrTheBackdropClosesIt()
     {
         var copied = false;
         Host.Render(DOM.Dropdown(open => DOM.Button("Menu", open),
@@ -86,6 +86,11 @@ public class OverlayTests
         Host.Click(Host.Find("Copy")!);
         Assert.True(copied);
         Assert.Null(Host.Find("Copy"));
+
+        Host.Click(Host.Find("Menu")!);
+        Host.Click(Host.Nodes.Single(n => n.Style?.ToString().Contains("inset-0") == true));
+        Assert.Null(Host.Find("Copy"));
+        Assert.NotNull(Host.Find("Menu"));
     }
 
     [Fact]

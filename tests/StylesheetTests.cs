@@ -22,6 +22,10 @@ public class StylesheetTests
             Assert.Contains($".text-small {{ font-size: {theme.FontSize.Small}; line-height: {theme.LineHeight.Small}; }}", css);
         }
         Assert.NotEqual(HeroTheme.Light.Primary._100, HeroTheme.Dark.Primary._100);
+
+        var light = HeroStyles.GetRules(HeroTheme.Light, new TailwindTheme());
+        HeroStyles.GetRules(HeroTheme.Dark, new TailwindTheme());
+        Assert.Equal(LightCss.Value, string.Join("\n", light));
     }
 
     [Fact]

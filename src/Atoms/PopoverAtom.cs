@@ -4,8 +4,8 @@ using ALBELOR.UI.React;
 namespace ALBELOR.NUI.Atoms;
 
 /// <summary>
-/// A panel floating next to its trigger. The trigger opens it, the content closes it; while open,
-/// the content is placed by the popper component.
+/// A panel floating next to its trigger. The trigger opens it, the content or a click on its
+/// backdrop closes it; while open, the content is placed by the popper component.
 /// </summary>
 [GenerateDomMethod]
 public class PopoverAtom : Atom<PopoverAtom>, IAtom, IHasColor, IHasSize3, IHasPopperPlacement, IHasRadius, IHasBackdrop,
@@ -77,11 +77,13 @@ public class PopoverAtom : Atom<PopoverAtom>, IAtom, IHasColor, IHasSize3, IHasP
                 : null;
             var panel = DOM.Div(styles.Content, arrow, GetContent(() => state.IsOpen = false));
 
-            // An opaque or blurred backdrop covers the page behind the open panel.
+            // An opaque or blurred backdrop covers the page behind the open panel; a click on it
+            // closes the panel.
             var backdropStyle = HeroUtils.Backdrop(Backdrop ?? Atoms.Backdrop.Transparent);
             var backdrop = backdropStyle is null && !BlockScroll
                 ? null
-                : DOM.Div(NUI.Styles.Fixed & NUI.Styles.Inset0 & backdropStyle & (BlockScroll ? NUI.Styles.OverscrollContain : null))
+                : DOM.Div(NUI.Styles.Fixed & NUI.Styles.Inset0 & backdropStyle & (BlockScroll ? NUI.Styles.OverscrollContain : null),
+                        () => state.IsOpen = false)
                     .WithDOMParentKey(PopperComponent.DomParentKey);
 
             return DOM.Fragment(PopperComponent.Use(trigger, panel, placement), backdrop);

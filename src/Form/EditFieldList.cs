@@ -15,4 +15,6 @@ public sealed class EditFieldList<T> : FormItemList<T> where T : BaseEditField
     protected override void AddChangedHandler(T item, EventHandler handler) => item.ValueChanged += handler;
     
     protected override void RemoveChangedHandler(T item, EventHandler handler) => item.ValueChanged -= handler;
+
+    protected override void ResetItem(T item) => item.Reset();
 }

@@ -13,6 +13,7 @@ public abstract class FormItemList<T> : Form, IFormItemList<T>
 
     protected abstract void AddChangedHandler(T item, EventHandler handler);
     protected abstract void RemoveChangedHandler(T item, EventHandler handler);
+    protected abstract void ResetItem(T item);
 
     public FormItemList(Func<IEnumerable<T>> getItems) : base(false)
     {
@@ -33,9 +34,26 @@ public abstract class FormItemList<T> : Form, IFormItemList<T>
         List = new List<T>(OriginalOrder);
     }
 
+    /// <summary>
+    /// The original items come back, each reset, with the registered Changed handlers on exactly
+    /// those items.
+    /// </summary>
     protected override void OnReset()
     {
-        InitArrays();
+        lock (ChangedEventHandlers)
+        {
+            foreach (var item in List)
+                foreach (var e in ChangedEventHandlers)
+                    RemoveChangedHandler(item, e);
+
+            InitArrays();
+            foreach (var item in List)
+            {
+                ResetItem(item);
+                foreach (var e in ChangedEventHandlers)
+                    AddChangedHandler(item, e);
+            }
+        }
     }
 
     /// <summary>

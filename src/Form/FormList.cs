@@ -28,4 +28,6 @@ public sealed class FormList<T> : FormItemList<T> where T : Form
     protected override void AddChangedHandler(T item, EventHandler handler) => item.Changed += handler;
 
     protected override void RemoveChangedHandler(T item, EventHandler handler) => item.Changed -= handler;
+
+    protected override void ResetItem(T item) => item.Reset();
 }
