@@ -202,11 +202,12 @@ namespace ALBELOR.NUI
             (style, colorValue) => Styles.Def(style, Styles.AndDef("::placeholder", Styles.Color("hsl(" + colorValue + " / 1)")))
         );
         /// <summary>
-        /// Both the placeholder pseudo-element and the dark-scheme ancestor test are nested here,
-        /// so the colour applies only to placeholder text inside a dark-scheme subtree.
+        /// Both the dark-scheme ancestor test and the placeholder pseudo-element are nested here,
+        /// the pseudo-element last, so the colour applies only to placeholder text inside a
+        /// dark-scheme subtree.
         /// </summary>
         Rule[] _DarkPlaceholderTextColor => DarkPlaceholderTextColor.GetRules(theme,
-            (style, colorValue) => Styles.Def(style, Styles.AndDef("::placeholder", Styles.AndDef($":is(.{Styles.SchemeDark} *)", Styles.Color("hsl(" + colorValue + " / 1)"))))
+            (style, colorValue) => Styles.Def(style, Styles.AndDef($":is(.{Styles.SchemeDark} *)", Styles.AndDef("::placeholder", Styles.Color("hsl(" + colorValue + " / 1)"))))
         );
 
         Rule[] _BgColor => BgColor.GetRules(theme,

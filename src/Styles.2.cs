@@ -389,7 +389,7 @@ public partial class Styles
 
 	/// <summary>
 	/// Parses encoded numbers: an optional leading 'N' negates, and one 'p' marks the start of a
-	/// tenths part. Example: "2p5" gives 2 + 5/10 = 2.5, and "N3" gives -3. More than one 'p'
+	/// decimal fraction. Example: "2p5" gives 2.5, "1p25" gives 1.25, and "N3" gives -3. More than one 'p'
 	/// fails. An empty part (as in "p5" or "2p") fails because decimal.TryParse rejects empty
 	/// input.
 	/// </summary>
@@ -419,9 +419,9 @@ public partial class Styles
 			if (!decimal.TryParse(rest[part], NumberStyles.None, CultureInfo.InvariantCulture, out decimal decRes))
 				return false;
 
-			// The digits after 'p' are divided by 10, so "1p25" gives 1 + 2.5 = 3.5, not 1.25.
+			// The digits after 'p' are the decimal fraction, so "1p25" gives 1.25.
 			if (placement == 1)
-				decRes = decRes / 10;
+				decRes = decRes / (decimal)Math.Pow(10, rest[part].Length);
 
 			result += decRes;
 			placement++;

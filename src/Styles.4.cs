@@ -251,11 +251,11 @@ public partial class Styles {
             )
          ),
 
-         Def($".{InputFieldWithIcon} > .{InputFieldText}:placeholder-shown~.{InputFieldLabel}",
+         Def($".{InputFieldWithIcon}:not(.{InputFilled}) > .{InputFieldText}:placeholder-shown~.{InputFieldLabel}",
              Left("2rem")
          ),
 
-         Def($".{InputFieldWithIcon} > .{InputFieldText}:focus~.{InputFieldLabel}",
+         Def($".{InputFieldWithIcon}:not(.{InputFilled}) > .{InputFieldText}:focus~.{InputFieldLabel}",
              Left("0.25rem")
          )
     );

@@ -111,6 +111,7 @@ public class AtomTests
         Host.Render(DOM.Checkbox("Agree", false, v => got = v, isDisabled: true, isIndeterminate: true));
         Assert.Contains("stroke-width='3'", Host.Html);
         Assert.DoesNotContain("invisible", Host.Html);
+        HasClasses(Host.Nodes.First(n => n.Children?.Any(c => c?.CustomTag == "svg") == true), "bg-default border-transparent");
         Assert.Null(Host.Nodes.First().OnClick);
         HasClasses(Host.Nodes.First(), "opacity-disabled cursor-not-allowed");
 
@@ -221,6 +222,13 @@ public class AtomTests
         Host.Focus(Host.Nodes.First(n => n.OnKey != null));
         Host.Focus(null);
         Assert.Equal(new TimeOnly(0, 30), got.Value.Time);
+
+        CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
+        Host.Render(DOM.DateInput("Time", halfPastMidnight, d => got = d, DateMode.Time));
+        Assert.Equal(["12", "30"], Host.Nodes.Where(n => n.OnKey != null).Select(n => n.Text).Take(2));
+        CultureInfo.CurrentCulture = new CultureInfo("sr-Latn-RS");
+        Host.Render(DOM.DateInput("Date", halfPastMidnight, d => got = d, DateMode.Date));
+        Assert.Equal(["1", "5", "2024"], Host.Nodes.Where(n => n.OnKey != null).Select(n => n.Text));
     });
 
     [Fact]
@@ -285,9 +293,9 @@ public class AtomTests
         Assert.Null(((ButtonAtom?)null).WithSize(Size3.Large));
 
         var checkbox = DOM.Checkbox("c", false, _ => { }).AndWrapperStyle(Styles.P1).AndWrapperStyle(Styles.P2)
-            .WithVNodeModifier(node => node.WithKey("modified"));
+            .WithVNodeModifier(node => DOM.Div(node)).WithVNodeModifier(node => node.WithKey("modified"));
         Host.Render(checkbox);
-        HasClasses(Host.Nodes.First(), "p-1 p-2");
+        HasClasses(Host.Nodes.ElementAt(1), "p-1 p-2");
         Assert.Equal("modified", Host.Nodes.First().Key);
 
         Assert.Equal(ChipVariant.Flat, ButtonVariant.Flat.ToChip());

@@ -15,5 +15,9 @@ public class ButtonTests
 
         Assert.Equal(1, clicks);
         Assert.Contains("Save", html);
+
+        Host.Render(DOM.Button("Save", () => clicks++, isDisabled: true));
+        Host.Click(Host.Find("Save")!);
+        Assert.Equal(1, clicks);
     }
 }

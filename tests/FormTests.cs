@@ -142,6 +142,10 @@ public class FormTests
         Type(w, () => w.RenderWithoutUnit("Kg"), "2000 g", "1,5 kg", Weight.From(1500, WeightUnit.Grams));
         var h = new HeightEditField(() => Height.From(180, HeightUnit.Centimeters), HeightUnit.Meters, Err);
         Type(h, () => h.Render("H"), "1,8 m", "2", Height.From(200, HeightUnit.Centimeters));
+        Host.Click(Host.Find(UnitTranslations.T(HeightUnit.Centimeters))!);
+        Assert.Equal("0 cm", FirstInput().Text);
+        Host.Input(FirstInput(), "150");
+        Assert.Equal(Height.From(150, HeightUnit.Centimeters), h.Value);
 
         var b = new BoolEditField(() => false);
         Host.Render(() => b.Render("On"));
@@ -216,6 +220,15 @@ public class FormTests
         forms.Reset();
         s1.Qty.Value = 4;
         Assert.Equal(5, changed);
+
+        var fresh = new EditFieldList<EditField<int>>(() => [new(() => 1)]);
+        changed = 0;
+        fresh.Changed += (_, _) => changed++;
+        var old = fresh[0];
+        fresh.Reset();
+        old.Value = 2;
+        fresh[0].Value = 3;
+        Assert.Equal(1, changed);
     }
 
     [Fact]

@@ -22,6 +22,7 @@ public class StylesheetTests
             Assert.Contains($".text-small {{ font-size: {theme.FontSize.Small}; line-height: {theme.LineHeight.Small}; }}", css);
         }
         Assert.NotEqual(HeroTheme.Light.Primary._100, HeroTheme.Dark.Primary._100);
+        Assert.Contains($".dark-placeholder-text-default-50:is(.scheme-dark *)::placeholder {{ color: hsl({HeroTheme.Light.Default._50} / 1); }}", LightCss.Value);
 
         var light = HeroStyles.GetRules(HeroTheme.Light, new TailwindTheme());
         HeroStyles.GetRules(HeroTheme.Dark, new TailwindTheme());

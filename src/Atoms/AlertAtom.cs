@@ -274,8 +274,8 @@ public partial class AlertAtom : Atom<AlertAtom>, IAlert
                 StartContent,
                 DOM.Div(styles.IconWrapper, icon).WithAtomRole("icon-wrapper"),
                 DOM.Div(styles.MainWrapper,
-                    DOM.Text(Text, styles.Title),
-                    DOM.Text(DescriptionText, styles.Description),
+                    DOM.Text(Text, styles.Title & TextStyle),
+                    DOM.Text(DescriptionText, styles.Description & DescriptionTextStyle),
                     Children
                 ).WithAtomRole("main-wrapper"),
                 EndContent,

@@ -23,7 +23,8 @@ public abstract class Atom<T> where T : Atom<T>, IAtom
         VNode node = GetNode();
         if (Modifiers != null)
         {
-            node = Modifiers(node);
+            foreach (Func<VNode, VNode> modifier in Modifiers.GetInvocationList())
+                node = modifier(node);
         }
 
         return node;
@@ -35,8 +36,7 @@ public abstract class Atom<T> where T : Atom<T>, IAtom
     /// </summary>
     public T WithVNodeModifier(Func<VNode, VNode> apply)
     {
-        // Delegates are combined, but a combined Func returns only the last result, so each
-        // modifier receives the original node rather than the previous modifier's output.
+        // Modifiers run in the order they were added, each on the previous modifier's output.
         Modifiers += apply;
         return (T)this;
     }

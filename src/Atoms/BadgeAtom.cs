@@ -72,10 +72,9 @@ public partial class BadgeAtom : Atom<BadgeAtom>, IBadge
             styles.Badge &= HeroStyles.Border.Medium;
         }
 
-        // Overwrites the Shape property during styling: empty text becomes a dot and one character
-        // a fixed square; null or longer text keeps the set shape. The change persists on the
-        // atom.
-        Shape = Text?.Length switch
+        // The shape drawn: empty text becomes a dot and one character a fixed square; null or
+        // longer text keeps the set shape. The Shape property is left as set.
+        var shape = Text?.Length switch
         {
             0 => BadgeShape.Dot,
             1 => BadgeShape.OneChar,
@@ -91,7 +90,7 @@ public partial class BadgeAtom : Atom<BadgeAtom>, IBadge
             Size3.Large => HeroStyles.TextSize.Small,
             _ => throw new SwitchExpressionException(Size)
         };
-        styles.Badge &= Shape switch
+        styles.Badge &= shape switch
         {
             BadgeShape.Regular => PX1,
             BadgeShape.OneChar => PX0 & Size switch
@@ -108,7 +107,7 @@ public partial class BadgeAtom : Atom<BadgeAtom>, IBadge
                 Size3.Large => W4.H4.MinW4.MinH4,
                 _ => throw new SwitchExpressionException(Size)
             },
-            _ => throw new SwitchExpressionException(Shape)
+            _ => throw new SwitchExpressionException(shape)
         };
 
         styles.Badge &= ShowOutline 

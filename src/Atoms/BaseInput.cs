@@ -166,7 +166,7 @@ namespace ALBELOR.NUI.Atoms
             switch (Size)
             {
                 case Size3.Small:
-                    styles.Label &= IsInside ? HeroStyles.TextSize.Medium : HeroStyles.TextSize.Tiny;
+                    styles.Label &= HeroStyles.TextSize.Tiny;
                     styles.InputWrapper &= (IsInside ? H12 & (IsBordered || IsFaded ? PY1 : PY1p5) : H8) & MinH8;
                     styles.Input &= HeroStyles.TextSize.Small;
                     styles.ClearButton &= HeroStyles.IconSize.Medium;

@@ -151,7 +151,7 @@ namespace ALBELOR.NUI.Atoms
             switch (Size)
             {
                 case Size3.Small:
-                    result.Label &= IsInside ? HeroStyles.TextSize.Medium : HeroStyles.TextSize.Tiny;
+                    result.Label &= HeroStyles.TextSize.Tiny;
                     // Bordered and Faded draw a border, so Small Inside uses less vertical padding
                     // (PY1 instead of PY1p5).
                     result.InputWrapper &= IsInside ?

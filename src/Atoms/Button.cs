@@ -93,9 +93,8 @@ public partial class Button : Atom<Button>, IButton
       Text is not null ? DOM.Div(TextStyle, Text) : null,
       EndContent
     );
-    // OnClick is assigned even when IsDisabled is true, so disabling changes only the look, not
-    // the click.
-    node.OnClick = OnClick;
+    // A disabled button takes no click.
+    node.OnClick = IsDisabled ? null : OnClick;
     return node;
   }
 }

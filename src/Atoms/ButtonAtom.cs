@@ -110,9 +110,8 @@ public partial class ButtonAtom : Atom<ButtonAtom>, IButton
 			Text is null ? null : DOM.Div(TextStyle, Text),
 			EndContent
 		);
-		// OnClick is set after the node is built and is passed on even when IsDisabled is true.
-		// The disabled look comes only from the styles.
-		node.OnClick = OnClick;
+		// OnClick is set after the node is built; a disabled button takes no click.
+		node.OnClick = IsDisabled ? null : OnClick;
 		return node;
 	}
 }

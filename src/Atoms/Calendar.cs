@@ -299,7 +299,7 @@ namespace ALBELOR.NUI.Atoms
       return DOM.Div(styles.PickerWrapper,
         DOM.Div(styles.PickerHighlight),
         DOM.Div(styles.PickerMonthList,
-          DateTimeFormatInfo.CurrentInfo.MonthNames
+          DateTimeFormatInfo.CurrentInfo.MonthNames.Take(12)
             .Select((m, idx) => DOM.Text(m, styles.PickerItem, () => state.SetMonth(idx + 1)))
         )
         .WithCustomStyle("scrollbar-width: none;"),

@@ -40,7 +40,7 @@ public class CheckboxAtom : Atom<CheckboxAtom>, ICheckbox, IHasCustomStyles<Chec
     {
         Base = NUI.Styles.Flex & NUI.Styles.ItemsCenter & WrapperStyle & (IsDisabled ? HeroStyles.OpacityDisabled & NUI.Styles.CursorNotAllowed : NUI.Styles.CursorPointer),
         Wrapper = NUI.Styles.PointerEventsNone & NUI.Styles.OverflowHidden
-            & NUI.Styles.Border2 & NUI.Styles.BorderSolid & HeroStyles.TextColor[Color].Foreground & (IsChecked ? HeroStyles.BgColor[Color] & NUI.Styles.BorderTransparent : NUI.Styles.BorderGray300)
+            & NUI.Styles.Border2 & NUI.Styles.BorderSolid & HeroStyles.TextColor[Color].Foreground & (IsChecked || IsIndeterminate ? HeroStyles.BgColor[Color] & NUI.Styles.BorderTransparent : NUI.Styles.BorderGray300)
             & NUI.Styles.P0p5 & NUI.Styles.JustifyCenter
             & (Size switch
             {

@@ -239,8 +239,8 @@ namespace ALBELOR.NUI.Atoms
 					var result = new List<PartState>(unusedParts.Count);
 					var dateSeparator = localizationInfo.DateSeparator;
 					var timeSeparator = localizationInfo.TimeSeparator;
-					// The pattern is split on the separator, and the first character of each piece
-					// decides the part. Any other character throws in SetupPart.
+					// The pattern is split on the separator, and the first part letter of each piece
+					// decides the part. A piece without one (empty, or only literal text) is skipped.
 					var patternParts = localizationInfo.ShortDatePattern.Split(dateSeparator);
 					var patternPartsTime = localizationInfo.LongTimePattern.Split(timeSeparator);
 					bool isAmPm = false;
@@ -277,7 +277,8 @@ namespace ALBELOR.NUI.Atoms
 
 					static void SetupPart(string patternPart, string? firstSeparator, string separator, ref bool isFirstPart, ref bool isAmPm, List<PartState> result, List<PartState> unusedParts)
 					{
-						char firstChar = patternPart[0];
+						char firstChar = patternPart.FirstOrDefault(c => "yMdHhms".Contains(c));
+						if (firstChar == default) return;
 						var type = firstChar switch
 						{
 							'y' => InputPart.Year,
@@ -324,16 +325,17 @@ namespace ALBELOR.NUI.Atoms
 						});
 					var hourPart = this.GetPart(InputPart.Hour);
 					var periodPart = this.GetPart(InputPart.Period);
-					// Converts 24-hour to 12-hour: 0 becomes 24 and then 12 PM, and 15 becomes 3
+					// Converts 24-hour to 12-hour: 0 becomes 12 AM, 12 stays 12 PM, and 15 becomes 3
 					// PM.
 					if (hourPart.MaxValue == 12)
 					{
+						if (hourPart.Value >= 12)
+							periodPart.Value = 2;
 						if (hourPart.Value == 0)
-							hourPart.Value = 24;
+							hourPart.Value = 12;
 						if (hourPart.Value > 12)
 						{
 							hourPart.Value -= 12;
-							periodPart.Value = 2;
 						}
 					}
 				}

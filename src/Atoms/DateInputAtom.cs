@@ -351,8 +351,8 @@ public class DateInputAtom : BaseInputAtom
                 var dateSep = newCache.DateSeparator;
                 var timeSep = newCache.TimeSeparator;
 
-                // Each pattern segment between separators must start with one of y, M, d, H, h, m
-                // or s; ParsePart throws on any other leading character.
+                // Each pattern segment between separators takes its part from its first y, M, d, H,
+                // h, m or s; ParsePart skips a segment without one (empty, or only literal text).
                 var dateParts = newCache.ShortDatePattern.Split(dateSep);
                 var timeParts = newCache.LongTimePattern.Split(timeSep);
 
@@ -450,7 +450,9 @@ public class DateInputAtom : BaseInputAtom
             ref bool isFirstPart,
             ref bool isAmPm)
         {
-            var partTypeChar = patternPart[0];
+            var partTypeChar = patternPart.FirstOrDefault(c => "yMdHhms".Contains(c));
+            if (partTypeChar == default)
+                return;
             var partType = partTypeChar switch
             {
                 'y' => InputPart.Year,

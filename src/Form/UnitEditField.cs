@@ -1,3 +1,4 @@
+using ALBELOR.NUI.Atoms;
 using ALBELOR.UI.React;
 using ALBELOR.Units;
 
@@ -22,10 +23,13 @@ public abstract class UnitEditField<T, TUnit> : BaseEditField<T>
     protected abstract T Parse(string input, TUnit unit);
     protected abstract string UnitLocalization(TUnit unit);
     /// <summary>
-    /// Both renderings format the value in the current display unit.
+    /// Both renderings format the value in the current display unit; Render also offers one
+    /// button per unit to pick the display unit, the picked one solid.
     /// </summary>
     public VNode Render(string? label, Style? style = null) => ALBELOR.UI.React.DOM.Div(
-        ALBELOR.UI.React.DOM.Row(DOM.InputField(label, Value.ToString(DisplayUnit.Value), Apply, style, null, IsErroneous))
+        ALBELOR.UI.React.DOM.Row(DOM.InputField(label, Value.ToString(DisplayUnit.Value), Apply, style, null, IsErroneous),
+            ALBELOR.UI.React.DOM.Row(null, Enum.GetValues<TUnit>().Select(unit => (VNode)DOM.Button(UnitLocalization(unit),
+                () => DisplayUnit.Value = unit, variant: unit.Equals(DisplayUnit.Value) ? ButtonVariant.Solid : ButtonVariant.Light)).ToArray()))
     );
 
     public VNode RenderWithoutUnit(string? label, Style? style = null) => ALBELOR.UI.React.DOM.Div(
