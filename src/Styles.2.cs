@@ -389,9 +389,9 @@ public partial class Styles
 
 	/// <summary>
 	/// Parses encoded numbers: an optional leading 'N' negates, and one 'p' marks the start of a
-	/// decimal fraction. Example: "2p5" gives 2.5, "1p25" gives 1.25, and "N3" gives -3. More
-	/// than one 'p' fails. An empty part (as in "p5" or "2p") fails because decimal.TryParse
-	/// rejects empty input.
+	/// decimal fraction: "2p5" gives 2.5, "1p25" gives 1.25, and "N3" gives -3. More than one 'p'
+	/// fails. An empty part (as in "p5" or "2p") fails because decimal.TryParse rejects empty
+	/// input.
 	/// </summary>
 	private static bool TryGetNumber(string? text, out decimal result)
 	{
