@@ -234,8 +234,7 @@ namespace ALBELOR.NUI
                 {
                     // Cursor reads the raw field name minus the prefix rather than the tokens, so
                     // the value keeps its original casing and digit grouping.
-                    var value = field.Name;
-                    value = value[CursorPrefix.Length..];
+                    var value = field.Name[CursorPrefix.Length..];
 
                     return GetCursorDef(style, value);
                 }
@@ -314,8 +313,8 @@ namespace ALBELOR.NUI
                     return style.Def(/* filter: brightness(110%); */ CSS.DOM.Filter($"brightness({int.Parse(val!)}%)"));
                 case ScalePrefix:
                     // A null type yields "scale(...)" for both axes. Values not listed in
-                    // GetPercentVal_Legacy produce a null argument.
-                    return style.Def(/* transform: scaleX(3.14); */ CSS.DOM.Transform($"scale{type}({GetPercentVal_Legacy(val)})"));
+                    // GetScaleVal produce a null argument.
+                    return style.Def(/* transform: scaleX(3.14); */ CSS.DOM.Transform($"scale{type}({GetScaleVal(val)})"));
                 case TransformOriginPrefix:
                     return style.Def(/* transform-origin: top-left; */ CSS.DOM.TransformOrigin($"{type?.ToLowerInvariant()} {val?.ToLowerInvariant()}"));
                 case TranslatePrefix:
@@ -369,7 +368,7 @@ namespace ALBELOR.NUI
         /// Converts a fixed set of percent strings to scale factors, for example "110" to "1.1" and
         /// "75" to ".75". Any other input returns null.
         /// </summary>
-        private static string GetPercentVal_Legacy(string val)
+        private static string GetScaleVal(string val)
         {
             return val switch
             {
@@ -411,10 +410,10 @@ namespace ALBELOR.NUI
         /// <summary>
         /// Writes one declaration per property, all with the same container-scale value.
         /// </summary>
-        private CSS.Rule GetContainerSizeDef(UI.React.Style style, string? val, string viewportCoord, params string[] props)
+        private CSS.Rule GetContainerSizeDef(UI.React.Style style, string? val, string viewportUnit, params string[] props)
         {
             return style.Def(
-                props.Select(prop => new CSS.Declaration(prop, GetContainerSizeVal(val, viewportCoord)))
+                props.Select(prop => new CSS.Declaration(prop, GetContainerSizeVal(val, viewportUnit)))
                     .ToArray()
             );
         }
@@ -423,7 +422,7 @@ namespace ALBELOR.NUI
         /// Named layout widths are checked first. Anything else falls back to the general size
         /// scale with the same viewport unit.
         /// </summary>
-        private string GetContainerSizeVal(string? val, string? viewportCoord = null)
+        private string GetContainerSizeVal(string? val, string? viewportUnit = null)
         {
             return val switch
             {
@@ -472,17 +471,17 @@ namespace ALBELOR.NUI
                     /* A width for long-form, text-heavy layout. Optimizes for 45-75 characters per line (CPL). */
                     "65ch",
                 _ =>
-                    GetSizeVal(val, viewportCoord)
+                    GetSizeVal(val, viewportUnit)
             };
         }
 
         /// <summary>
         /// Writes one declaration per property, all with the same general-size value.
         /// </summary>
-        private CSS.Rule GetSizeDef(UI.React.Style style, string? val, string? viewportCoord, params string[] props)
+        private CSS.Rule GetSizeDef(UI.React.Style style, string? val, string? viewportUnit, params string[] props)
         {
             return style.Def(
-                props.Select(prop => new CSS.Declaration(prop, GetSizeVal(val, viewportCoord)))
+                props.Select(prop => new CSS.Declaration(prop, GetSizeVal(val, viewportUnit)))
                     .ToArray()
             );
         }
@@ -491,7 +490,7 @@ namespace ALBELOR.NUI
         /// The match is exact and case-sensitive. "Screen" adds the given viewport unit, so a null
         /// unit gives a bare "100".
         /// </summary>
-        private string GetSizeVal(string? val, string? viewportCoord = null)
+        private string GetSizeVal(string? val, string? viewportUnit = null)
         {
             return val switch
             {
@@ -525,7 +524,7 @@ namespace ALBELOR.NUI
                     "auto",
                 /* Get the size of the visual viewport. */
                 "Screen" =>
-                    $"100{viewportCoord}",
+                    $"100{viewportUnit}",
 
                 /* Smallest Viewport Height */
                 "Svh" =>
@@ -585,25 +584,25 @@ namespace ALBELOR.NUI
         /// </summary>
         private static CSS.IRulePart GetOpacityRule(string value)
         {
-            if (!int.TryParse(value, out int o))
+            if (!int.TryParse(value, out int percent))
                 return null;
 
             // Dividing by 100M gives an exact decimal, for example 75 gives "0.75". The invariant
             // culture keeps the dot separator.
-            return CSS.DOM.Opacity((o / 100M).ToString(CultureInfo.InvariantCulture));
+            return CSS.DOM.Opacity((percent / 100M).ToString(CultureInfo.InvariantCulture));
         }
 
-        private static CSS.Rule GetBorderWidthDef(UI.React.Style style, string pos, string value)
+        private static CSS.Rule GetBorderWidthDef(UI.React.Style style, string side, string value)
         {
             // A missing value defaults to 1, giving 1px. A non-integer value returns null.
-            if (!int.TryParse(value ?? "1", out int bor))
+            if (!int.TryParse(value ?? "1", out int width))
                 return null;
 
-            string val = $"{bor}px";
+            string val = $"{width}px";
 
             // The side code is lowercased. A null or unrecognized code sets border-width on all
             // sides.
-            return pos?.ToLower() switch
+            return side?.ToLower() switch
             {
                 "x" =>
                     /* border-width: 0px; */
@@ -645,13 +644,13 @@ namespace ALBELOR.NUI
             };
         }
 
-        private static CSS.Rule GetRoundedDef(UI.React.Style style, string pos, string value)
+        private static CSS.Rule GetRoundedDef(UI.React.Style style, string corner, string value)
         {
             string val = RoundSize(value);
 
             // The corner code is lowercased. Single letters cover two corners, pairs cover one,
             // and null or unknown codes set border-radius.
-            return pos?.ToLower() switch
+            return corner?.ToLower() switch
             {
                 "tl" =>
                     style.Def(
@@ -859,7 +858,7 @@ namespace ALBELOR.NUI
             int chars = 0;
 
             bool isNumber = false;
-            bool prefix = false;
+            bool hasNegativeSign = false;
 
             foreach (var c in name)
             {
@@ -869,7 +868,7 @@ namespace ALBELOR.NUI
 
                 // A lone 'N' just opened as a token, followed by a digit, turns into a number
                 // token. For example, "MN0" yields "M" and then the number "N0".
-                if (prefix && chars == 1 && isThisNumber)
+                if (hasNegativeSign && chars == 1 && isThisNumber)
                     isNumber = true;
 
                 // If this token is the end of the current buffer.
@@ -880,7 +879,7 @@ namespace ALBELOR.NUI
                     // buffer, not by the current character.
                     yield return StylePartToken.GetToken(part.ToString(), isNumber);
                     part.Clear();
-                    prefix = false;
+                    hasNegativeSign = false;
                     chars = 0;
                 }
 
@@ -888,7 +887,7 @@ namespace ALBELOR.NUI
                 // Otherwise, Mn0 will be tokenized as two chars 'M' and 'N', plus a single digit number
                 // instead of a char, a negative sign char, and then the single digit number (1 M + -1 + 0).
                 if (c == 'N')
-                    prefix = true;
+                    hasNegativeSign = true;
 
                 // The number state carries to the next character, so the digit/non-digit boundary
                 // is detected one character later.

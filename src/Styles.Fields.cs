@@ -4,8 +4,8 @@ using ALBELOR.UI.React;
 namespace ALBELOR.NUI;
 
 /// <summary>
-/// The part of Styles that a source generator used to write: the base class, the name prefixes,
-/// variables and selectors of the rule builders, and the style fields that registration names.
+/// The base class of Styles, the name prefixes, variables and selectors of the rule builders, and
+/// the style fields that registration names.
 /// </summary>
 public partial class Styles : UI.React.DOM
 {
@@ -18,7 +18,7 @@ public partial class Styles : UI.React.DOM
     /// <summary>
     /// The theme's spacing step; a size number is a multiple of it, so 5 gives 1.25rem at 0.25rem.
     /// </summary>
-    private CssLength Spacing => dj.Spacing;
+    private CssLength Spacing => theme.Spacing;
 
     #region Prefixes
 

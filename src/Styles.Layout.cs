@@ -146,7 +146,7 @@ public partial class Styles
 		Def(WhitespaceBreakSpaces, WhiteSpace("break-spaces"))
 		);
 
-	private Rule[] DefWorkBreak => RuleSet(
+	private Rule[] DefWordBreak => RuleSet(
 		Def(BreakNormal, WordBreak("normal")),
 		Def(BreakAll, WordBreak("break-all")),
 		Def(BreakKeep, WordBreak("keep-all")),
@@ -223,21 +223,21 @@ public partial class Styles
 		Def(SnapBothProximity, ScrollSnapType("both proximity"))
 		);
 
-	private static Rule GetSpaceDef(ALBELOR.UI.React.Style style, string typ, string val)
+	private static Rule GetSpaceDef(ALBELOR.UI.React.Style style, string type, string val)
 	{
 		// The sibling selector puts the margin only on children that follow a visible sibling. The
 		// first visible child therefore gets no leading space.
-		string key = $".{style} > :not([hidden]) ~ :not([hidden])";
+		string selector = $".{style} > :not([hidden]) ~ :not([hidden])";
 
 		// Only "X" and "Y" are accepted; any other type throws.
-		IRulePart rule = typ switch
+		IRulePart rule = type switch
 		{
 			"X" => MarginLeft(val),
 			"Y" => MarginTop(val),
 			_ => throw new Exception("unknown space def"),
 		};
 
-		return Def(key, rule);
+		return Def(selector, rule);
 	}
 
 	/// <summary>
@@ -382,9 +382,9 @@ public partial class Styles
 		if (val == 0)
 			return "0";
 
-		var t = val * dj.Spacing;
+		var length = val * theme.Spacing;
 
-		return t.Value.ToString("0.#####", CultureInfo.InvariantCulture) + t.UnitName;
+		return length.Value.ToString("0.#####", CultureInfo.InvariantCulture) + length.UnitName;
 	}
 
 	/// <summary>
@@ -408,23 +408,23 @@ public partial class Styles
 			rest = rest[1..];
 		}
 
-		int placement = 0;
+		int partIndex = 0;
 		foreach (var part in rest.Split('p'))
 		{
-			if (placement > 1)
+			if (partIndex > 1)
 				return false;
 
 			// NumberStyles.None allows digits only, so a sign, a decimal point or whitespace
 			// inside a part makes the parse fail.
-			if (!decimal.TryParse(rest[part], NumberStyles.None, CultureInfo.InvariantCulture, out decimal decRes))
+			if (!decimal.TryParse(rest[part], NumberStyles.None, CultureInfo.InvariantCulture, out decimal partValue))
 				return false;
 
 			// The digits after 'p' are the decimal fraction, so "1p25" gives 1.25.
-			if (placement == 1)
-				decRes = decRes / (decimal)Math.Pow(10, rest[part].Length);
+			if (partIndex == 1)
+				partValue = partValue / (decimal)Math.Pow(10, rest[part].Length);
 
-			result += decRes;
-			placement++;
+			result += partValue;
+			partIndex++;
 		}
 
 		if (isNegative)

@@ -13,9 +13,9 @@ public partial class Styles
 {
     public static string CIColor1 = "#002060";
     public static string CIColor2 = "#c9da43";
-    private TailwindTheme dj;
+    private TailwindTheme theme;
     
-    public Styles(TailwindTheme theme) {dj = theme;}
+    public Styles(TailwindTheme theme) {this.theme = theme;}
 
 
     public static Style TextLeft;
@@ -389,7 +389,7 @@ public partial class Styles
         { "Secondary900", "hsl(70, 60%, 14%)" }
     };
 
-    #region System WARE
+    #region Registration
 
     public static void Register()
     {
@@ -432,7 +432,7 @@ public partial class Styles
         Def( TextEnd, TextAlign("end") )
     ]);
 
-    private CSS.Rule[] _FontDefinitions => RuleSet( [
+    private CSS.Rule[] DefFont => RuleSet( [
         Def( FontSans, FontFamily("-apple-system, BlinkMacSystemFont, 'Segoe UI', Roboto, 'Helvetica Neue', 'Noto Sans', Arial, sans-serif, 'Apple Color Emoji', 'Segoe UI Emoji', 'Segoe UI Symbol', 'Noto Color Emoji'") ),
         Def( FontSerif, FontFamily("ui-serif, Georgia, Cambria, 'Times New Roman', Times, serif") ),
         Def( FontMono, FontFamily("ui-monospace, SFMono-Regular, Menlo, Monaco, Consolas, 'Liberation Mono', 'Courier New', monospace") ),
