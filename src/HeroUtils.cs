@@ -28,10 +28,10 @@ public static class HeroUtils
   {
     // The default colour has its own lighter background token, while other colours get a
     // background tinted at twenty percent.
-    var style = color == Color.Default ? BgDefault40pc : BgColor20pc(color);
+    var background = color == Color.Default ? BgDefault40pc : BgColor20pc(color);
     // An enum value not listed here throws a SwitchExpressionException at run time, so a new Color
     // member needs an arm here.
-    var saturation = color switch
+    var textColor = color switch
     {
       Color.Default => TextColor.Default._700,
       Color.Primary or Color.Secondary => TextColor[color]._600,
@@ -39,7 +39,7 @@ public static class HeroUtils
       Color.Danger => TextColor.Danger._600 & DarkTextColor.Danger._500,
     };
     // The tinted background and the text shade are combined into one style.
-    return style & saturation;
+    return background & textColor;
   }
 
   /// <summary>

@@ -61,8 +61,8 @@ public class ColorGradientStyles<T> where T : ThemeColorGradient
     /// <summary>
     /// Lets the wrapper stand in for its base style; null converts to null rather than throwing.
     /// </summary>
-    [return: NotNullIfNotNull(nameof(shadedColor))]
-    public static implicit operator Style(ColorGradientStyles<T> shadedColor) => shadedColor?.Base;
+    [return: NotNullIfNotNull(nameof(styles))]
+    public static implicit operator Style(ColorGradientStyles<T> styles) => styles?.Base;
 }
 
 /// <summary>
