@@ -13,7 +13,7 @@ public class PopperComponent : IResettableComponent
 {
     private static readonly JSFunc JSCode;
 
-    private readonly string PopperReference;
+    private readonly string PopperClassName;
     private bool IsInitialized;
     private bool PreviouslyPopped;
 
@@ -60,9 +60,9 @@ public class PopperComponent : IResettableComponent
             }
             {{(wasInitialized ? null : "main.OnReferenceLost = () => " + CleanUpFuncBody + ";")}}
             if (!main.popperCleanup){
-                console.log("initializing popper {{PopperReference}}");
+                console.log("initializing popper {{PopperClassName}}");
                 var p = window.FloatingUIDOM;
-                var popper = document.querySelector(".{{PopperReference}}");
+                var popper = document.querySelector(".{{PopperClassName}}");
                 var arrow = popper.querySelector(".{{ArrowReference}}");
                 main.popperCleanup = p.autoUpdate(main, popper, function(){
                     p.computePosition(main, popper, {
@@ -118,7 +118,7 @@ public class PopperComponent : IResettableComponent
             return $$"""
             {
                 if (main.popperCleanup){
-                    console.log("cleaning up popper {{PopperReference}}");
+                    console.log("cleaning up popper {{PopperClassName}}");
                     main.popperCleanup();
                     main.popperCleanup = null;
                 }
@@ -144,7 +144,7 @@ public class PopperComponent : IResettableComponent
     /// The leading underscore keeps the class name from starting with a digit, which a CSS selector
     /// would reject.
     /// </summary>
-    public PopperComponent() { PopperReference = $"_{Guid.NewGuid()}"; }
+    public PopperComponent() { PopperClassName = $"_{Guid.NewGuid()}"; }
 
     public enum Placement
     {
@@ -185,7 +185,7 @@ public class PopperComponent : IResettableComponent
         // instance's unique class, which the pop script looks up.
         return ALBELOR.UI.React.DOM.Fragment(
             reference.WithKey(state),
-            popper?.AndStyle(Styles.Absolute & Styles.WMax & state.PopperReference).WithKey(state.PopperReference).WithDOMParentKey(DomParentKey)
+            popper?.AndStyle(Styles.Absolute & Styles.WMax & state.PopperClassName).WithKey(state.PopperClassName).WithDOMParentKey(DomParentKey)
         );
     }, key);
 

@@ -16,7 +16,7 @@ public class SortableListComponent
     private static readonly JSFunc JSCode;
 
     private bool IsInitialized;
-    private const string DragHandleSelector = "drag_handle";
+    private const string DragHandleClassName = "drag_handle";
 
     private static readonly Style DragHandle;
 
@@ -24,7 +24,7 @@ public class SortableListComponent
 
     static SortableListComponent()
     {
-        DragHandle = new(DragHandleSelector);
+        DragHandle = new(DragHandleClassName);
 
         var script = IO.GetResourceString(Assembly.GetExecutingAssembly(), "js.sortable.min.js");
         if (string.IsNullOrEmpty(script))
@@ -51,7 +51,7 @@ public class SortableListComponent
         //debugger;
             document.ondragstart = null;
             var sortable = Sortable.create(main, {
-                handle: '.{{DragHandleSelector}}',
+                handle: '.{{DragHandleClassName}}',
                 ghostClass: '{{Styles.BgAmber200}}',
                 animation: 150,
                 onEnd: function(evt){
@@ -103,14 +103,14 @@ public class SortableListComponent
     public static VNode Use<T>(IFormItemList<T> list, Func<T, VNode> renderItem, Style? wrapperRowStyle = null, bool grow = true, object? key = null)
     {
         var growStyle = (grow ? Styles.Grow : null) & Styles.MinW1;
-        return new ComponentNode<SortableListComponent>(state => ALBELOR.UI.React.DOM.Col(Styles.GapY2, list.Select((i, index) =>
+        return new ComponentNode<SortableListComponent>(state => ALBELOR.UI.React.DOM.Col(Styles.GapY2, list.Select((item, index) =>
         {
             var rowStyle = wrapperRowStyle & Styles.GapX2 & Styles.ItemsBaseline & growStyle;
             return ALBELOR.UI.React.DOM.Row(rowStyle, ALBELOR.UI.React.DOM.Div(
                 Styles.P1 & Styles.CursorGrab & Styles.SelectNone & DragHandle & (state.SelectedFallbackIndex.HasValue ? (state.SelectedFallbackIndex == index ? Styles.TextRed400 : null) : Styles.TextBlack),
                 () => state.ClickTouchFallback(index, list),
                 DOM.Icon(Icons.Bars)
-            ), renderItem(i).AndStyle(growStyle));
+            ), renderItem(item).AndStyle(growStyle));
         }))
         .WithRegisterJS(JSCode)
         .WithRunJS(state.GetJS)

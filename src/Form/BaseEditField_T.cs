@@ -74,7 +74,6 @@ public abstract class BaseEditField<T> : BaseEditField
     /// </summary>
     public sealed override void Reset() 
     { 
-        var old = _Value;
         _Value = GetOriginal();
         OnValueReset();
     }

@@ -68,10 +68,10 @@ public record ErroneousState
         ? new(true, T.DateInFuture) 
         : new(false);
 
-    public static ErroneousState NoNegativeNumber(int s) => NoNegativeNumber(s, 0);
-    public static ErroneousState NoNegativeNumber(decimal s) => NoNegativeNumber(s, 0m);
-    public static ErroneousState NoNegativeNumber(float s) => NoNegativeNumber(s, 0f);
-    public static ErroneousState NoNegativeNumber(double s) => NoNegativeNumber(s, 0.0);
+    public static ErroneousState NoNegativeNumber(int number) => NoNegativeNumber(number, 0);
+    public static ErroneousState NoNegativeNumber(decimal number) => NoNegativeNumber(number, 0m);
+    public static ErroneousState NoNegativeNumber(float number) => NoNegativeNumber(number, 0f);
+    public static ErroneousState NoNegativeNumber(double number) => NoNegativeNumber(number, 0.0);
     /// <summary>
     /// Zero passes; only values strictly below it fail.
     /// </summary>
@@ -80,10 +80,10 @@ public record ErroneousState
         ? new(true, T.NoNegativeNumber)
         : new(false);
     
-    public static ErroneousState NoLowerOrEqual0Number(int s) => NoLowerOrEqual0Number(s, 0);
-    public static ErroneousState NoLowerOrEqual0Number(decimal s) => NoLowerOrEqual0Number(s, 0m);
-    public static ErroneousState NoLowerOrEqual0Number(float s) => NoLowerOrEqual0Number(s, 0f);
-    public static ErroneousState NoLowerOrEqual0Number(double s) => NoLowerOrEqual0Number(s, 0.0);
+    public static ErroneousState NoLowerOrEqual0Number(int number) => NoLowerOrEqual0Number(number, 0);
+    public static ErroneousState NoLowerOrEqual0Number(decimal number) => NoLowerOrEqual0Number(number, 0m);
+    public static ErroneousState NoLowerOrEqual0Number(float number) => NoLowerOrEqual0Number(number, 0f);
+    public static ErroneousState NoLowerOrEqual0Number(double number) => NoLowerOrEqual0Number(number, 0.0);
     /// <summary>
     /// Zero itself also fails, unlike NoNegativeNumber.
     /// </summary>
@@ -92,10 +92,10 @@ public record ErroneousState
         ? new(true, T.NoLowerOrEqual0Number)
         : new(false);
 
-    public static ErroneousState NoLower1Number(int s) => NoLower1Number(s, 1);
-    public static ErroneousState NoLower1Number(decimal s) => NoLower1Number(s, 1m);
-    public static ErroneousState NoLower1Number(float s) => NoLower1Number(s, 1f);
-    public static ErroneousState NoLower1Number(double s) => NoLower1Number(s, 1.0);
+    public static ErroneousState NoLower1Number(int number) => NoLower1Number(number, 1);
+    public static ErroneousState NoLower1Number(decimal number) => NoLower1Number(number, 1m);
+    public static ErroneousState NoLower1Number(float number) => NoLower1Number(number, 1f);
+    public static ErroneousState NoLower1Number(double number) => NoLower1Number(number, 1.0);
     /// <summary>
     /// 1 passes and 0.5 fails.
     /// </summary>

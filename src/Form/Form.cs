@@ -94,9 +94,9 @@ public abstract class Form
     protected void UpdateShowErrorsInFields()
     {
         // Sub-forms inherit this form's HideErrors before the early return below.
-        foreach (var additionalField in AdditionalForms)
+        foreach (var additionalForm in AdditionalForms)
         {
-            additionalField.SetShowErrorsForSubForms(HideErrors);
+            additionalForm.SetHideErrors(HideErrors);
         }
         // Hiding errors never clears ShowErrors on fields, so errors a field already shows stay
         // visible.
@@ -109,12 +109,6 @@ public abstract class Form
         {
             field.ShowErrors = !HideErrors;
         }
-    }
-
-    private void SetShowErrorsForSubForms(bool hideErrors)
-    {
-        HideErrors = hideErrors;
-        UpdateShowErrorsInFields();
     }
 
     public virtual IEnumerable<string?> Errors 

@@ -91,18 +91,18 @@ public abstract class FormItemList<T> : Form, IFormItemList<T>
     /// </summary>
     public void Clear()
     {
-        T[] runners;
+        T[] removedItems;
         lock (ChangedEventHandlers)
         {
-            runners = List.ToArray();
+            removedItems = List.ToArray();
             List.Clear();
-            foreach (var r in runners)
+            foreach (var item in removedItems)
                 foreach (var e in ChangedEventHandlers)
-                    RemoveChangedHandler(r, e);
+                    RemoveChangedHandler(item, e);
         }
 
-        foreach (var r in runners)
-            OnItemRemoved(new ItemRemovedEventArgs<T>(r));
+        foreach (var item in removedItems)
+            OnItemRemoved(new ItemRemovedEventArgs<T>(item));
 
         OnChanged();
     }
