@@ -132,7 +132,7 @@ public partial class AlertAtom : Atom<AlertAtom>, IAlert
         {
             AlertVariant.Bordered => HeroStyles.Border.Small.BgTransparent,
             AlertVariant.Faded => HeroStyles.Border.Small,
-            _ => null as Style,
+            _ => null,
         };
 
         // Radius is applied for every variant, after the variant border, so bordered and faded

@@ -300,7 +300,7 @@ namespace ALBELOR.NUI.Atoms
             var hasValue = HasValue;
             // InputFilled is applied when there is a value, a placeholder or start content, which
             // keeps the label floated so it does not overlap them.
-            var hasLabelContent = hasValue || HasPlaceholder || StartContent != null;
+            var isFilled = hasValue || HasPlaceholder || StartContent != null;
             var hasOutsideLabel = IsOutside || IsOutsideLeft || IsOutsideTop;
             var label = !hasLabel ? null : DOM.Text(Label!, (InputStyles.Label & (IsInside ? InputStyles.LabelInside : null)) & styles.Label & LabelStyle);
             var input = renderInput(styles.Input);
@@ -336,17 +336,16 @@ namespace ALBELOR.NUI.Atoms
                     helperText);
             // Focus on the base is forwarded to a child, so clicking anywhere in the atom reaches
             // the input.
-            var result = DOM.Div(InputStyles.Input & (!hasLabelContent ? null : InputStyles.InputFilled) & styles.Base & WrapperStyle,
+            return DOM.Div(InputStyles.Input & (!isFilled ? null : InputStyles.InputFilled) & styles.Base & WrapperStyle,
                 (IsOutsideLeft || IsOutsideTop) ? label : null,
                 mainWrapper
             ).WithFocusToChild().WithAtomRole("base");
-            return result;
         }
     }
 
     public class InputStyles(HeroTheme theme)
     {
-        private readonly HeroTheme fa = theme;
+        private readonly HeroTheme theme = theme;
 
         public static Style Input;
         public static Style InputFilled;
@@ -380,13 +379,13 @@ namespace ALBELOR.NUI.Atoms
                 // The Small, Medium and Large offsets are combined with the theme font size, so
                 // the label moves relative to the wrapper centre. The bordered offsets also
                 // subtract the border width so the label clears the border.
-                Size3Values floatingLabelInside = new("calc(50% + " + fa.FontSize.Tiny + "/2 - 8px)", "calc(50% + " + fa.FontSize.Small + "/2 - 6px)", "calc(50% + " + fa.FontSize.Small + "/2 - 8px)");
-                Size3Values floatingLabelInsideFadedBordered = new($"calc(50% + {fa.FontSize.Tiny}/2 - 8px - {fa.BorderWidth.Medium})", $"calc(50% + {fa.FontSize.Small}/2 - 6px - {fa.BorderWidth.Medium})", $"calc(50% + {fa.FontSize.Small}/2 - 8px - {fa.BorderWidth.Medium})");
-                Size3Values floatingLabelInsideUnderlined = new("calc(50% + " + fa.FontSize.Tiny + "/2 - 5px)", "calc(50% + " + fa.FontSize.Small + "/2 - 3.5px)", "calc(50% + " + fa.FontSize.Small + "/2 - 4px)");
-                Size3Values valueOutside = new("calc(100% + " + fa.FontSize.Tiny + "/2 + 16px)", "calc(100% + " + fa.FontSize.Small + "/2 + 20px)", "calc(100% + " + fa.FontSize.Small + "/2 + 24px)");
+                Size3Values floatingLabelInside = new("calc(50% + " + theme.FontSize.Tiny + "/2 - 8px)", "calc(50% + " + theme.FontSize.Small + "/2 - 6px)", "calc(50% + " + theme.FontSize.Small + "/2 - 8px)");
+                Size3Values floatingLabelInsideFadedBordered = new($"calc(50% + {theme.FontSize.Tiny}/2 - 8px - {theme.BorderWidth.Medium})", $"calc(50% + {theme.FontSize.Small}/2 - 6px - {theme.BorderWidth.Medium})", $"calc(50% + {theme.FontSize.Small}/2 - 8px - {theme.BorderWidth.Medium})");
+                Size3Values floatingLabelInsideUnderlined = new("calc(50% + " + theme.FontSize.Tiny + "/2 - 5px)", "calc(50% + " + theme.FontSize.Small + "/2 - 3.5px)", "calc(50% + " + theme.FontSize.Small + "/2 - 4px)");
+                Size3Values floatingLabelOutside = new("calc(100% + " + theme.FontSize.Tiny + "/2 + 16px)", "calc(100% + " + theme.FontSize.Small + "/2 + 20px)", "calc(100% + " + theme.FontSize.Small + "/2 + 24px)");
                 // The base margin leaves room above for an Outside label, for example a Small font
                 // size plus 8px for the Small input size.
-                Size3Values floatingLabelOutsideBase = new("calc(" + fa.FontSize.Small + " + 8px)", "calc(" + fa.FontSize.Small + " + 10px)", "calc(" + fa.FontSize.Small + " + 12px)");
+                Size3Values floatingLabelOutsideBase = new("calc(" + theme.FontSize.Small + " + 8px)", "calc(" + theme.FontSize.Small + " + 10px)", "calc(" + theme.FontSize.Small + " + 12px)");
                 return DOM.RuleSet(
                     DOM.Def(Input,
                         DOM.ChildDef(LabelRequired, DOM.AndDef(":after",
@@ -399,7 +398,7 @@ namespace ALBELOR.NUI.Atoms
                             DOM.Def(FloatingLabelInside.GetRules(floatingLabelInside, NegativeTranslateY)),
                             DOM.Def(FloatingLabelInsideFadedBordered.GetRules(floatingLabelInsideFadedBordered, NegativeTranslateY)),
                             DOM.Def(FloatingLabelInsideUnderlined.GetRules(floatingLabelInsideUnderlined, NegativeTranslateY)),
-                            DOM.Def(FloatingLabelOutside.GetRules(valueOutside, NegativeTranslateY))
+                            DOM.Def(FloatingLabelOutside.GetRules(floatingLabelOutside, NegativeTranslateY))
                         ),
                         DOM.Def(FloatingLabelOutsideBase.GetRules(floatingLabelOutsideBase, DOM.MarginTop, DOM.AndDef))
                     ),

@@ -4,18 +4,18 @@ namespace ALBELOR.NUI.Atoms;
 
 public partial class Button : Atom<Button>, IButton
 {
-  private string? el;
+  private string? text;
   private bool IsIconOnly;
 
   public string? Text
   {
     get
     {
-      return el;
+      return text;
     }
     set
     {
-      el = value;
+      text = value;
       // Setting Text to null marks the button icon-only, which gives it a square fixed width in
       // SizeStyle; assigning any string, even an empty one, restores padded width.
       IsIconOnly = value is null;
@@ -52,7 +52,7 @@ public partial class Button : Atom<Button>, IButton
   /// Disabled always replaces the hover effect with disabled opacity and a not-allowed cursor;
   /// otherwise the given hover style, or the default hover opacity, applies with a pointer cursor.
   /// </summary>
-  private Style? DisabledStyle(Style? hover = null)
+  private Style? InteractionStyle(Style? hover = null)
   {
     if (IsDisabled)
     {
@@ -73,22 +73,22 @@ public partial class Button : Atom<Button>, IButton
     Size3.Large => (IsIconOnly ? Styles.MinW12 & Styles.W12 : Styles.PX6 & Styles.MinW24) & Styles.H12 & Styles.Gap3,
   };
 
-  private Style? Style => EffectiveVariant switch
+  private Style? VariantStyle => EffectiveVariant switch
   {
-    ButtonVariant.Solid => HeroUtils.Solid(Color) & DisabledStyle(),
-    ButtonVariant.Flat => HeroUtils.Flat(Color) & DisabledStyle(),
-    ButtonVariant.Bordered => HeroUtils.Bordered(Color) & HeroStyles.Border.Medium & DisabledStyle(),
+    ButtonVariant.Solid => HeroUtils.Solid(Color) & InteractionStyle(),
+    ButtonVariant.Flat => HeroUtils.Flat(Color) & InteractionStyle(),
+    ButtonVariant.Bordered => HeroUtils.Bordered(Color) & HeroStyles.Border.Medium & InteractionStyle(),
     ButtonVariant.Ghost => HeroUtils.Ghost(Color) & Styles.BgTransparent & HeroStyles.Border.Medium
-      & DisabledStyle(HeroStyles.HoverBgColor[Color] & HeroStyles.HoverTextColor[Color].Foreground),
-    ButtonVariant.Faded => HeroUtils.Faded(Color) & HeroStyles.Border.Medium & DisabledStyle(),
-    ButtonVariant.Light => HeroUtils.Light(Color) & DisabledStyle(HeroStyles.HoverBgColor20pc[Color]),
+      & InteractionStyle(HeroStyles.HoverBgColor[Color] & HeroStyles.HoverTextColor[Color].Foreground),
+    ButtonVariant.Faded => HeroUtils.Faded(Color) & HeroStyles.Border.Medium & InteractionStyle(),
+    ButtonVariant.Light => HeroUtils.Light(Color) & InteractionStyle(HeroStyles.HoverBgColor20pc[Color]),
   };
 
   protected override VNode GetNode()
   {
     var node = DOM.Row(
       Styles.ItemsCenter & Styles.JustifyCenter & Styles.BoxBorder & Styles.SelectNone & Styles.ItemsCenter
-        & Style & SizeStyle & HeroStyles.TextSize[Size] & HeroUtils.Radius(Radius, Size) & WrapperStyle,
+        & VariantStyle & SizeStyle & HeroStyles.TextSize[Size] & HeroUtils.Radius(Radius, Size) & WrapperStyle,
       StartContent,
       Text is not null ? DOM.Div(TextStyle, Text) : null,
       EndContent

@@ -55,7 +55,7 @@ public partial class ButtonAtom : Atom<ButtonAtom>, IButton
 	/// A disabled button drops the hover effect and shows a not-allowed cursor. Otherwise the given
 	/// hover style, or the default opacity hover, is combined with a pointer cursor.
 	/// </summary>
-	Style? DisabledStyle(Style? hover = null)
+	Style? InteractionStyle(Style? hover = null)
 	{
 		if (IsDisabled) return HeroStyles.OpacityDisabled & Styles.CursorNotAllowed;
 		return (hover ?? HeroStyles.OpacityHover) & Styles.CursorPointer;
@@ -79,22 +79,22 @@ public partial class ButtonAtom : Atom<ButtonAtom>, IButton
 	/// Ghost passes its own hover, a filled background in Color, so it turns solid on hover. Light
 	/// uses a faint 20 percent tint instead. An undefined variant throws.
 	/// </summary>
-	Style? Style => EffectiveVariant switch
+	Style? VariantStyle => EffectiveVariant switch
 	{
-		ButtonVariant.Solid => HeroUtils.Solid(Color) & DisabledStyle(),
+		ButtonVariant.Solid => HeroUtils.Solid(Color) & InteractionStyle(),
 
-		ButtonVariant.Flat => HeroUtils.Flat(Color) & DisabledStyle(),
+		ButtonVariant.Flat => HeroUtils.Flat(Color) & InteractionStyle(),
 
-		ButtonVariant.Bordered => HeroUtils.Bordered(Color) & HeroStyles.Border.Medium & DisabledStyle(),
+		ButtonVariant.Bordered => HeroUtils.Bordered(Color) & HeroStyles.Border.Medium & InteractionStyle(),
 
 		ButtonVariant.Ghost => HeroUtils.Ghost(Color)
 											& Styles.BgTransparent
 											& HeroStyles.Border.Medium
-											& DisabledStyle(HeroStyles.HoverBgColor[Color] & HeroStyles.HoverTextColor[Color].Foreground),
+											& InteractionStyle(HeroStyles.HoverBgColor[Color] & HeroStyles.HoverTextColor[Color].Foreground),
 
-		ButtonVariant.Faded => HeroUtils.Faded(Color) & HeroStyles.Border.Medium & DisabledStyle(),
+		ButtonVariant.Faded => HeroUtils.Faded(Color) & HeroStyles.Border.Medium & InteractionStyle(),
 
-		ButtonVariant.Light => HeroUtils.Light(Color) & DisabledStyle(HeroStyles.HoverBgColor20pc[Color]),
+		ButtonVariant.Light => HeroUtils.Light(Color) & InteractionStyle(HeroStyles.HoverBgColor20pc[Color]),
 
 		_ => throw new System.Runtime.CompilerServices.SwitchExpressionException(EffectiveVariant),
 	};
@@ -104,7 +104,7 @@ public partial class ButtonAtom : Atom<ButtonAtom>, IButton
 		var node = DOM.Row
 		(
 			Styles.ItemsCenter & Styles.JustifyCenter & Styles.BoxBorder & Styles.SelectNone & Styles.ItemsCenter
-			& Style & SizeStyle & HeroStyles.TextSize[Size] & HeroUtils.Radius(Radius, Size)
+			& VariantStyle & SizeStyle & HeroStyles.TextSize[Size] & HeroUtils.Radius(Radius, Size)
 			& WrapperStyle,
 			StartContent,
 			Text is null ? null : DOM.Div(TextStyle, Text),

@@ -12,7 +12,7 @@ public partial class ButtonGroupAtom : Atom<ButtonGroupAtom>, IButtonGroup
 	/// Children are stored as given. Each one is a template that receives a preconfigured button,
 	/// so the group decides the shared look.
 	/// </summary>
-	public ButtonGroupAtom(params TemplatedButtonRenderer?[] children) : this((IEnumerable<TemplatedButtonRenderer?>?)children, Color.Default, Size3.Medium, null, null, false) { }
+	public ButtonGroupAtom(params TemplatedButtonRenderer?[] children) : this(children, Color.Default, Size3.Medium, null, null, false) { }
 
 	public Color Color { get; set; } = Color.Default;
 	public Size3 Size { get; set; }

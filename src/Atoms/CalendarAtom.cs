@@ -201,7 +201,6 @@ public partial class CalendarAtom : Atom<CalendarAtom>, ICalendar
 	{
 		Style getColorStyle()
 		{
-			Style ret;
 			// The default colour uses the foreground and background inversion for the selected
 			// day. Any other colour without a case in the switch below throws.
 			if (Color == Color.Default)
@@ -212,13 +211,12 @@ public partial class CalendarAtom : Atom<CalendarAtom>, ICalendar
 
 			if (isSelected) return HeroStyles.BgColor[Color] & HeroStyles.TextColor[Color].Foreground;
 
-			ret = Color switch
+			return Color switch
 			{
 				Color.Primary or Color.Danger => HeroStyles.HoverBgColor[Color]._50 & HeroStyles.HoverTextColor[Color]._400,
 				Color.Secondary or Color.Success or Color.Attention => HeroStyles.HoverBgColor[Color]._100 & HeroStyles.HoverTextColor[Color]._600,
 				_ => throw new System.Runtime.CompilerServices.SwitchExpressionException(Color),
 			};
-			return ret;
 		}
 
 		// A null result from GetCellProperties means the day is fully available.

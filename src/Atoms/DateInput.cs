@@ -41,7 +41,7 @@ namespace ALBELOR.NUI.Atoms
 				bool alt = key.HasFlag(Keys.Alt);
 				// Keeps only the key code, dropping the Shift, Control and Alt modifier bits read
 				// above so the comparisons below see the bare key.
-				key &= (Keys)(0xFFFF);
+				key &= Keys.KeyCode;
 				if (key == Keys.Left || shift && key == Keys.Tab)
 				{
 					state.FocusNextPart(part, -1);
@@ -135,17 +135,17 @@ namespace ALBELOR.NUI.Atoms
 				PartType = partType;
 				// The first digit typed replaces the loaded value instead of being appended to it.
 				ClearOnInput = true;
-				bool leadingZero = false;
+				bool foundStart = false;
 				// Splits the value into up to four decimal digits and skips leading zeros, so 42
 				// pushes 4 then 2 and 0 pushes nothing.
 				for (int i = 3; i >= 0; i--)
 				{
 					var (digit, rest) = Math.DivRem(value, (int)Math.Pow(10, i));
 					value = rest;
-					if (leadingZero || digit > 0)
+					if (foundStart || digit > 0)
 					{
 						Digits.Push(digit);
-						leadingZero = true;
+						foundStart = true;
 					}
 				}
 			}
@@ -415,7 +415,7 @@ namespace ALBELOR.NUI.Atoms
 				// (40 > 12) commits it at once.
 				if (buffer.Digits.Count >= part.MaxDigitCount || buffer.GetValue() * 10 > part.MaxValue)
 				{
-					DumpBuffer();
+					CommitBuffer();
 					FocusNextPart(part, +1);
 				}
 			}
@@ -439,7 +439,7 @@ namespace ALBELOR.NUI.Atoms
 				return true;
 			}
 
-			public bool DumpBuffer()
+			public bool CommitBuffer()
 			{
 				if (this.Buffer is { } buffer)
 				{
@@ -517,7 +517,7 @@ namespace ALBELOR.NUI.Atoms
 
 		protected override UI.React.VNode GetNode()
 		{
-			var state = new ComponentNode<State>(state =>
+			return new ComponentNode<State>(state =>
 			{
 				state.PreRenderUpdate(this);
 				bool isDateMode = this.Mode.HasFlag(DateMode.Date);
@@ -530,17 +530,16 @@ namespace ALBELOR.NUI.Atoms
 						.WithStartContent(DOM.Icon(Icons.CalendarDays, null));
 				var input = InternalGetNode(style => this.RenderInput(state, isDateMode, style));
 				var popper = !state.ShowCalendar ? null : DOM.Div(
-					(Atom<Calendar>)new Calendar(this.Date.Date, d => this.SetDate!(new LocalDateTime(d, this.Date.Time)))
+					new Calendar(this.Date.Date, d => this.SetDate!(new LocalDateTime(d, this.Date.Time)))
 				);
 				return PopperComponent.Use(input, popper);
 			});
-			return state;
 		}
 
 		private VNode RenderInput(State state, bool isDateMode, Style style)
 		{
 			bool useContentEditable = true;
-			VNode part(PartState part)
+			VNode RenderPart(PartState part)
 			{
 				var node = useContentEditable ? DOM.Div(PX0p5 & OutlineNone & FocusBgColor.Default._300 & ForegroundTextColor._500 & CaretTransparent & RoundedMd, state.GetValue(part))
 					.WithCustomAttributes("contenteditable=\"true\" inputmode=\"numeric\" ")
@@ -548,7 +547,7 @@ namespace ALBELOR.NUI.Atoms
 					.WithCustomAttributes("inputmode=\"numeric\" ");
 				return node
 					.WithOnFocusIn(() => state.LoadBuffer(part))
-					.WithOnFocusOut(() => state.DumpBuffer())
+					.WithOnFocusOut(() => state.CommitBuffer())
 					.WithOnKeyFilter(OnKeyFilter)
 					.WithOnKey(OnKeyGenerator(part, state))
 					.WithKey(part);
@@ -561,7 +560,7 @@ namespace ALBELOR.NUI.Atoms
 				.Where(p => p.IsVisible && !this.HidePart(p.PartType))
 				.Select(p => DOM.Fragment(
 					p.SeparatorInFront == null ? null : DOM.Div(p.SeparatorInFront),
-					part(p)
+					RenderPart(p)
 				));
 
 			return DOM.Div(Flex & style,

@@ -93,15 +93,15 @@ public class DateInputAtom : BaseInputAtom
                 state.DeleteDigit(part);
             }
 
-            var newKey = -1;
+            var digit = -1;
             if (key >= Keys.D0 && key <= Keys.D9)
-                newKey = (key - Keys.D0);
+                digit = (key - Keys.D0);
             else if (key >= Keys.NumPad0 && key <= Keys.NumPad9)
-                newKey = (key - Keys.NumPad0);
+                digit = (key - Keys.NumPad0);
 
-            if (newKey != -1)
+            if (digit != -1)
             {
-                state.AddDigit(part, newKey);
+                state.AddDigit(part, digit);
             }
 
             UIContext.Refresh();
@@ -195,11 +195,11 @@ public class DateInputAtom : BaseInputAtom
             // zero pushes nothing and reads back as 0.
             for (var i = 3; i >= 0; i--)
             {
-                var (tempVal, rem) = DivRem(value, (int)Pow(10, i));
-                value = rem;
-                if (foundStart || tempVal > 0)
+                var (digit, remainder) = DivRem(value, (int)Pow(10, i));
+                value = remainder;
+                if (foundStart || digit > 0)
                 {
-                    Digits.Push(tempVal);
+                    Digits.Push(digit);
                     foundStart = true;
                 }
             }
@@ -271,7 +271,7 @@ public class DateInputAtom : BaseInputAtom
 
             return node
                 .WithOnFocusIn(() => state.LoadBuffer(part))
-                .WithOnFocusOut(() => state.DumpBuffer())
+                .WithOnFocusOut(() => state.CommitBuffer())
                 .WithOnKeyFilter(OnKeyFilter)
                 .WithOnKey(OnKeyGenerator(part, state))
                 .WithKey(part);
@@ -289,12 +289,12 @@ public class DateInputAtom : BaseInputAtom
 
         int GetCalendarWeek()
         {
-            var cal = state.CachedLocalizationInfo;
+            var formatInfo = state.CachedLocalizationInfo;
             // Stays null until PreRenderUpdate runs, and week 0 is shown until then.
-            if (cal == null)
+            if (formatInfo == null)
                 return 0;
 
-            return CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(tempDate.ToDateTime(default), cal.CalendarWeekRule, cal.FirstDayOfWeek);
+            return CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(tempDate.ToDateTime(default), formatInfo.CalendarWeekRule, formatInfo.FirstDayOfWeek);
         }
 
         return Div(Flex & style,
@@ -306,7 +306,7 @@ public class DateInputAtom : BaseInputAtom
             Div(Flex & HMin, parts).WithOnFocusOut(() =>
             {
                 // Leaving the parts commits the date they hold.
-                var result = state.DumpBuffer();
+                var result = state.CommitBuffer();
                 SetDate(state.AssembleDateFromParts());
                 return result;
             }));
@@ -338,23 +338,23 @@ public class DateInputAtom : BaseInputAtom
         {
             Input = input;
 
-            var newCache = DateTimeFormatInfo.CurrentInfo;
+            var currentFormatInfo = DateTimeFormatInfo.CurrentInfo;
             // DateTimeFormatInfo.CurrentInfo returns a new instance when the culture changes, so
             // reference inequality is used to detect a language switch and rebuild the part order.
-            var languageChanged = !ReferenceEquals(CachedLocalizationInfo, newCache);
+            var languageChanged = !ReferenceEquals(CachedLocalizationInfo, currentFormatInfo);
             if (languageChanged)
             {
-                CachedLocalizationInfo = newCache;
+                CachedLocalizationInfo = currentFormatInfo;
                 var unusedParts = Parts.ToList();
                 var result = new List<PartState>(unusedParts.Count);
 
-                var dateSep = newCache.DateSeparator;
-                var timeSep = newCache.TimeSeparator;
+                var dateSep = currentFormatInfo.DateSeparator;
+                var timeSep = currentFormatInfo.TimeSeparator;
 
                 // Each pattern segment between separators takes its part from its first y, M, d, H,
                 // h, m or s; ParsePart skips a segment without one (empty, or only literal text).
-                var dateParts = newCache.ShortDatePattern.Split(dateSep);
-                var timeParts = newCache.LongTimePattern.Split(timeSep);
+                var dateParts = currentFormatInfo.ShortDatePattern.Split(dateSep);
+                var timeParts = currentFormatInfo.LongTimePattern.Split(timeSep);
 
                 var isAmPm = false;
                 var isFirstPart = true;
@@ -584,7 +584,7 @@ public class DateInputAtom : BaseInputAtom
             // 12, so 2 is committed at once; typing 1 waits, since 10 to 12 are still possible.
             if (Buffer.Digits.Count >= part.MaxDigitCount || Buffer.GetValue() * 10 > part.MaxValue)
             {
-                DumpBuffer();
+                CommitBuffer();
                 FocusNextPart(part, 1);
             }
         }
@@ -610,7 +610,7 @@ public class DateInputAtom : BaseInputAtom
             return true;
         }
 
-        public bool DumpBuffer()
+        public bool CommitBuffer()
         {
             var buffer = Buffer;
             if (buffer != null)
@@ -626,13 +626,13 @@ public class DateInputAtom : BaseInputAtom
                         // empty.
                         if (Input.ExpandYearWhenZero || val != 0)
                         {
-                            var now = Time.Today.Year;
+                            var currentYear = Time.Today.Year;
                             // Puts the short year into the current century, then goes back one
                             // century if that lands more than ten years ahead. If this year is
                             // 2024, 30 becomes 2030 and 35 becomes 1935.
-                            var upper = now / 100 * 100;
-                            val += upper;
-                            if (val > (now + 10))
+                            var centuryStart = currentYear / 100 * 100;
+                            val += centuryStart;
+                            if (val > (currentYear + 10))
                                 val -= 100;
                         }
                     }

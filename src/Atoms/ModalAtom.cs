@@ -80,7 +80,7 @@ public class ModalAtom : Atom<ModalAtom>, IModal
 
     private Styles GetStyles()
     {
-        var s = new Styles
+        var styles = new Styles
         {
             Wrapper = NUI.Styles.Flex & NUI.Styles.WScreen & NUI.Styles.HDvh & NUI.Styles.Fixed & NUI.Styles.Inset0 & NUI.Styles.Z50
                       & NUI.Styles.OverflowXAuto
@@ -96,7 +96,7 @@ public class ModalAtom : Atom<ModalAtom>, IModal
                           HeroStyles.HoverBgColor.Default._100
         };
 
-        s.Base &= EffectiveSize switch
+        styles.Base &= EffectiveSize switch
         {
             ModalSize.ExtraSmall => NUI.Styles.MaxWXs,
             ModalSize.Small => NUI.Styles.MaxWSm,
@@ -112,7 +112,7 @@ public class ModalAtom : Atom<ModalAtom>, IModal
         };
 
         // A full-size dialog is never rounded, whatever Radius says.
-        s.Base &= EffectiveSize == ModalSize.Full
+        styles.Base &= EffectiveSize == ModalSize.Full
             ? NUI.Styles.RoundedNone
             : EffectiveRadius switch
             {
@@ -125,7 +125,7 @@ public class ModalAtom : Atom<ModalAtom>, IModal
 
         // Top and Bottom push the dialog to one edge using a single auto margin. Every other
         // placement centres it vertically.
-        s.Base &= EffectivePlacement switch
+        styles.Base &= EffectivePlacement switch
         {
             ModalPlacement.Auto => NUI.Styles.MYAuto,
             ModalPlacement.Center => NUI.Styles.MYAuto,
@@ -136,26 +136,26 @@ public class ModalAtom : Atom<ModalAtom>, IModal
             var v => throw new SwitchExpressionException(v)
         };
 
-        s.Base &= HeroUtils.Shadow(EffectiveShadow);
+        styles.Base &= HeroUtils.Shadow(EffectiveShadow);
 
-        s.Backdrop &= HeroUtils.Backdrop(EffectiveBackdrop);
+        styles.Backdrop &= HeroUtils.Backdrop(EffectiveBackdrop);
 
         // With Normal, the dialog hides its overflow. With Inside, the body scrolls and the dialog is
         // capped at full height. With Outside, the whole wrapper scrolls.
         if (ScrollBehavior == ScrollBehavior.Normal)
-            s.Base &= NUI.Styles.OverflowYHidden;
+            styles.Base &= NUI.Styles.OverflowYHidden;
         else if (ScrollBehavior == ScrollBehavior.Inside)
         {
-            s.Body &= NUI.Styles.OverflowYAuto;
-            s.Base &= NUI.Styles.MaxHFull;
+            styles.Body &= NUI.Styles.OverflowYAuto;
+            styles.Base &= NUI.Styles.MaxHFull;
         }
         else if (ScrollBehavior == ScrollBehavior.Outside)
-            s.Wrapper &= NUI.Styles.OverflowYAuto;
+            styles.Wrapper &= NUI.Styles.OverflowYAuto;
 
         if (BlockScroll)
-            s.Wrapper &= NUI.Styles.OverscrollContain;
+            styles.Wrapper &= NUI.Styles.OverscrollContain;
 
-        return s;
+        return styles;
     }
 
     protected override VNode GetNode()
@@ -176,25 +176,25 @@ public class ModalAtom : Atom<ModalAtom>, IModal
         if (state.Content is not { } provider) return null;
         var content = provider.GetModalContent(state.Close);
 
-        var s = GetStyles() & CustomStyles;
+        var styles = GetStyles() & CustomStyles;
 
         // The close button appears only for a dismissable dialog whose close button is not hidden.
         var closeButton = HideCloseButton || !IsDismissible
             ? null
-            : DOM.Div(s.CloseButton, () =>
+            : DOM.Div(styles.CloseButton, () =>
             {
                 if (IsDismissible)
                     state.Close();
             }, DOM.Icon(Icons.Remove));
 
-        var modal = DOM.Div(s.Base, () => { }, closeButton,
-                        DOM.Div(s.Header, content.HeaderChildren ?? []),
-                        DOM.Div(s.Body, content.BodyChildren),
-                        DOM.Div(s.Footer, content.FooterChildren ?? []))
+        var modal = DOM.Div(styles.Base, () => { }, closeButton,
+                        DOM.Div(styles.Header, content.HeaderChildren ?? []),
+                        DOM.Div(styles.Body, content.BodyChildren),
+                        DOM.Div(styles.Footer, content.FooterChildren ?? []))
            .WithAtomRole("base");
 
         // A click on the wrapper area around the dialog closes it only when IsDismissible is true.
-        var wrapper = DOM.Div(s.Wrapper, () =>
+        var wrapper = DOM.Div(styles.Wrapper, () =>
         {
             if (IsDismissible)
                 state.Close();
@@ -205,7 +205,7 @@ public class ModalAtom : Atom<ModalAtom>, IModal
         // The backdrop and wrapper are emitted under the popper DOM parent key rather than inline
         // at the modal's position.
         return DOM.Div(
-            DOM.Div(s.Backdrop)
+            DOM.Div(styles.Backdrop)
                .WithAtomRole("backdrop"),
             wrapper
         ).WithDOMParentKey(PopperComponent.DomParentKey);
