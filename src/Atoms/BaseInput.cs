@@ -242,7 +242,7 @@ namespace ALBELOR.NUI.Atoms
                     // error text colour is appended separately further down.
                     styles.Input &= HasError || Color == Color.Default ? null : HeroStyles.TextColor[Color] & (Color switch
                     {
-                        Color.Primary or Color.Secondary => (Style)HeroStyles.PlaceholderTextColor[Color],
+                        Color.Primary or Color.Secondary => HeroStyles.PlaceholderTextColor[Color],
                         Color.Danger => HeroStyles.PlaceholderTextColor.Danger & HeroStyles.DarkPlaceholderTextColor.Danger._500,
                         _ => HeroStyles.PlaceholderTextColor[Color]._600 & HeroStyles.DarkPlaceholderTextColor[Color]
                     });
@@ -291,9 +291,9 @@ namespace ALBELOR.NUI.Atoms
             // them as present.
             var hasLabel = !string.IsNullOrWhiteSpace(Label);
             var hasValue = HasValue;
-            var hasContentToClear = hasValue || HasPlaceholder || StartContent is not null;
+            var isFilled = hasValue || HasPlaceholder || StartContent is not null;
 
-            var textPlacement = IsOutside || IsOutsideLeft || IsOutsideTop;
+            var hasOutsideLabel = IsOutside || IsOutsideLeft || IsOutsideTop;
 
             VNode label = !hasLabel
                 ? null!
@@ -330,7 +330,7 @@ namespace ALBELOR.NUI.Atoms
             // For OutsideLeft and OutsideTop the label is placed in the base, before the wrapper;
             // for Outside it stays inside the input wrapper; Inside uses a fragment and keeps the
             // label in the wrapper.
-            VNode wrappers = textPlacement ? T.Div(styles.MainWrapper, [
+            VNode mainWrapper = hasOutsideLabel ? T.Div(styles.MainWrapper, [
                 T.Div(styles.InputWrapper, [
                     !IsOutsideLeft && !IsOutsideTop ? label : null,
                     innerWrapper
@@ -346,10 +346,10 @@ namespace ALBELOR.NUI.Atoms
 
             // Filled is also applied when only a placeholder or start content exists, not only a
             // value.
-            return T.Div(InputStyles.Input & (hasContentToClear ? InputStyles.InputFilled : null) & styles.Base & WrapperStyle,
+            return T.Div(InputStyles.Input & (isFilled ? InputStyles.InputFilled : null) & styles.Base & WrapperStyle,
             [
                 IsOutsideLeft || IsOutsideTop ? label : null,
-                wrappers
+                mainWrapper
             ]).WithFocusToChild().WithAtomRole("base");
         }
 

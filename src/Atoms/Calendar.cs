@@ -23,7 +23,7 @@ namespace ALBELOR.NUI.Atoms
     private Styles GetStyles(State state)
     {
       Style? arrowButtons = HeroStyles.TextSize.Medium & HeroStyles.TextColor.Default._400;
-      Style? gridHeader = NUI.Styles.Flex & NUI.Styles.FlexCol & NUI.Styles.PX4 & NUI.Styles.OverflowYScroll;
+      Style? pickerListStyles = NUI.Styles.Flex & NUI.Styles.FlexCol & NUI.Styles.PX4 & NUI.Styles.OverflowYScroll;
 
       Styles returnedStyles = new()
       {
@@ -58,8 +58,8 @@ namespace ALBELOR.NUI.Atoms
 
         PickerWrapper = NUI.Styles.Absolute & NUI.Styles.InsetX0 & NUI.Styles.Top0 & NUI.Styles.Flex & NUI.Styles.WFull & NUI.Styles.JustifyCenter
           & NUI.Styles.Bottom0,
-        PickerMonthList = NUI.Styles.ItemsStart & gridHeader,
-        PickerYearList = NUI.Styles.ItemsCenter & gridHeader,
+        PickerMonthList = NUI.Styles.ItemsStart & pickerListStyles,
+        PickerYearList = NUI.Styles.ItemsCenter & pickerListStyles,
         PickerHighlight = NUI.Styles.H8 & HeroStyles.BgColor.Default._200 & NUI.Styles.Absolute & HeroStyles.Rounded.Medium
           & NUI.Styles.Z0 & NUI.Styles.PointerEventsNone,
         PickerItem = NUI.Styles.WFull & NUI.Styles.Flex & HeroStyles.ForegroundTextColor & NUI.Styles.ItemsCenter & NUI.Styles.H8
@@ -255,23 +255,24 @@ namespace ALBELOR.NUI.Atoms
       if (firstDayOfMonth == default) return null;
 
       int daysInMonth = DateTime.DaysInMonth(month.Year, month.Month);
-      // pre is the count of leading days from the previous month; dow is the number of columns per
-      // row.
-      var (pre, dow) = Tools.GetDayIndexInWeek(firstDayOfMonth.DayOfWeek, firstDayOfWeek);
-      int postFillersCount = dow - pre;
+      // firstDayIndex is the count of leading days from the previous month; daysInWeek is the number
+      // of columns per row.
+      var (firstDayIndex, daysInWeek) = Tools.GetDayIndexInWeek(firstDayOfMonth.DayOfWeek, firstDayOfWeek);
+      int firstWeekDays = daysInWeek - firstDayIndex;
       // Rows needed: one for the first partial week plus enough for the remaining days. Example:
-      // 31 days, pre 3, dow 7 gives 4 post days, ceil(27/7)=4, plus 1 = 5 rows.
-      int lineCount = (int)Math.Ceiling((daysInMonth - postFillersCount) / (float)dow) + 1;
+      // 31 days, firstDayIndex 3, daysInWeek 7 gives 4 first-week days, ceil(27/7)=4, plus 1 = 5
+      // rows.
+      int lineCount = (int)Math.Ceiling((daysInMonth - firstWeekDays) / (float)daysInWeek) + 1;
 
       // The grid starts on the first column's date, which may fall in the previous month.
-      var gridDate = firstDayOfMonth.AddDays(-pre);
+      var gridDate = firstDayOfMonth.AddDays(-firstDayIndex);
 
       var gridLines = new VNode[lineCount];
       int lineIdx = 0;
       do
       {
-        var gridLine = new VNode[dow];
-        for (int i = 0; i < dow; i++)
+        var gridLine = new VNode[daysInWeek];
+        for (int i = 0; i < daysInWeek; i++)
         {
           // Copied per cell so each click handler gets its own date rather than the loop
           // variable's final value.

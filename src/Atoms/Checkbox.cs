@@ -144,7 +144,7 @@ public class Checkbox : Atom<Checkbox>,ICheckbox
         // the caller. SetState must be assigned before an enabled checkbox is clicked.
         return Div(combinedStyles.Base, 
                     IsDisabled ? null : () => SetState(!IsChecked),
-                        Col(combinedStyles.Wrapper, SvgHelper(combinedStyles.Icon)),
+                        Col(combinedStyles.Wrapper, CheckIcon(combinedStyles.Icon)),
                         Text(Label, combinedStyles.Label) 
                 );
     }
@@ -161,7 +161,7 @@ public class Checkbox : Atom<Checkbox>,ICheckbox
     /// A <see cref="VNode"/> representing an SVG element containing a checkmark path with
     /// appropriate styling and accessibility attributes.
     /// </returns>
-    private static VNode SvgHelper(Style style) => new(VNodeType.Element)
+    private static VNode CheckIcon(Style style) => new(VNodeType.Element)
     {
         CustomTag = "svg",
         Style = style,

@@ -154,7 +154,7 @@ public class Chip : Atom<Chip>,IChip
 
         // The dot is shown only for the Dot variant when no StartContent is given; otherwise
         // StartContent is used as is, which may be null.
-        VNode? dynamicContent = EffectiveVariant != ChipVariant.Dot || StartContent != null
+        VNode? startContent = EffectiveVariant != ChipVariant.Dot || StartContent != null
             ? StartContent
             : Div(styles.Dot);
         // With no Close action, EndContent is shown without a click handler; with one, the wrapper
@@ -169,7 +169,7 @@ public class Chip : Atom<Chip>,IChip
         // Children stay in a fixed order of start content, text, end content, matching the base's
         // justify-between layout.
         return Div(styles.Base,
-            dynamicContent,
+            startContent,
             Div(styles.Content, Text),
             endContent
         );

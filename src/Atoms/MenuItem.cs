@@ -89,8 +89,8 @@ public class MenuItem : Atom<MenuItem>, IMenuItem
             var v => throw new SwitchExpressionException(v)
         };
 
-        var c = EffectiveColor;
-        var isCDefault = c == Atoms.Color.Default;
+        var color = EffectiveColor;
+        var isDefaultColor = color == Atoms.Color.Default;
 
         // Only an item's own non-default colour sets the resting text colour. A colour inherited
         // from the parent affects only the hover classes below.
@@ -100,23 +100,19 @@ public class MenuItem : Atom<MenuItem>, IMenuItem
         // Hover classes are picked from the effective colour, which may be inherited from the
         // parent, so items without their own colour still get a hover tint. With the default
         // colour, Flat uses the 40 percent default background and Light uses the 500 shade text.
-        var (tx, boh) = (s.Base, EffectiveVariant switch
+        s.Base &= EffectiveVariant switch
         {
-            MenuVariant.Solid => HeroStyles.HoverBgColor[c] & HeroStyles.HoverTextColor[c].Foreground,
-            MenuVariant.Flat => isCDefault
+            MenuVariant.Solid => HeroStyles.HoverBgColor[color] & HeroStyles.HoverTextColor[color].Foreground,
+            MenuVariant.Flat => isDefaultColor
                 ? HeroStyles.HoverBgColor40pc.Default & HeroStyles.HoverTextColor.Default.Foreground
-                : HeroStyles.HoverBgColor20pc[c].Base & HeroStyles.HoverTextColor[c],
-            MenuVariant.Bordered => HeroStyles.HoverBorderColor[c].Base & (isCDefault? null : HeroStyles.HoverTextColor[c]),
-            MenuVariant.Faded => isCDefault
+                : HeroStyles.HoverBgColor20pc[color].Base & HeroStyles.HoverTextColor[color],
+            MenuVariant.Bordered => HeroStyles.HoverBorderColor[color].Base & (isDefaultColor? null : HeroStyles.HoverTextColor[color]),
+            MenuVariant.Faded => isDefaultColor
                 ? HeroStyles.HoverTextColor.Default.Foreground
-                : HeroStyles.HoverTextColor[c],
-            MenuVariant.Light => isCDefault ? HeroStyles.HoverTextColor.Default._500 : HeroStyles.HoverTextColor[c],
+                : HeroStyles.HoverTextColor[color],
+            MenuVariant.Light => isDefaultColor ? HeroStyles.HoverTextColor.Default._500 : HeroStyles.HoverTextColor[color],
             var v => throw new SwitchExpressionException(v)
-        });
-
-        // The base and the variant's hover classes are combined here, after the disabled, variant
-        // and text-colour steps have already been added to s.Base.
-        s.Base = tx & boh;
+        };
 
         return s;
     }
@@ -143,21 +139,21 @@ public class MenuItem : Atom<MenuItem>, IMenuItem
 
         // With no description, or only whitespace, the title is placed directly in the row without
         // the column wrapper.
-        var description = string.IsNullOrWhiteSpace(DescriptionText)
+        var inner = string.IsNullOrWhiteSpace(DescriptionText)
             ? title
             : DIV(s.Wrapper, title, DIV(s.Description & EffectiveDescriptionTextStyle, DescriptionText));
 
         // The check icon appears only when the item is selectable and HideSelectedIcon is false.
         // IsSelected alone never shows it.
-        var ele = DIV(s.Base, StartContent, description,
+        var node = DIV(s.Base, StartContent, inner,
                       IsSelectable && !HideSelectedIcon ? getSelectedIcon() : null, EndContent);
 
-        ele.OnClick = OnClick;
+        node.OnClick = OnClick;
 
         // The divider is a sibling after the row, not inside it, so it sits outside the row's
         // padding and click area.
         return DOM.Fragment(
-            ele,
+            node,
             !ShowDivider ? null : DIV(s.Divider)
         );
     }
