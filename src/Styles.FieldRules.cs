@@ -14,7 +14,7 @@ namespace ALBELOR.NUI
         /// picks the property family and the rest give an optional type and value. Null means the
         /// name is not handled here.
         /// </summary>
-        private CSS.Rule GetFieldSizeStyle(FieldInfo field)
+        private CSS.Rule GetFieldRule(FieldInfo field)
         {
             var style = (UI.React.Style)field.GetValue(null)!;
             var parts = Tokenize(field.Name)

@@ -272,11 +272,11 @@ public partial class Styles
 
 
 	/// <summary>
-	/// OfType&lt;Rule&gt; drops the null results from GetFieldSizeStyle, so only fields that
-	/// produce a size rule are kept.
+	/// OfType&lt;Rule&gt; drops the null results from GetFieldRule, so only fields that
+	/// produce a rule are kept.
 	/// </summary>
-	private Rule[] DefineSizeStyles => AllStyleFields
-		.Select(GetFieldSizeStyle)
+	private Rule[] DefineFieldRules => AllStyleFields
+		.Select(GetFieldRule)
 		.OfType<Rule>()
 		.ToArray();
 
